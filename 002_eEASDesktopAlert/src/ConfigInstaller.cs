@@ -1,0 +1,223 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Configuration;
+using System.Configuration.Install;
+using System.Windows.Forms;
+
+/// <summary>
+/// Every installer step is a no-op unless the static Enabled flag has been set to true.
+/// </summary>
+[RunInstaller(true)]
+public sealed class ConfigInstaller : Installer
+{
+  public static bool Enabled;
+  private IContainer components;
+
+  public ConfigInstaller()
+  {
+    InitializeComponent();
+  }
+
+  static ConfigInstaller()
+  {
+  }
+
+  public override void Install(IDictionary savedState)
+  {
+    if (Enabled)
+    {
+      base.Install(savedState);
+      MessageBox.Show(StringTable.ov(2132122481));
+    }
+  }
+
+  public override void Commit(IDictionary savedState)
+  {
+    if (Enabled)
+    {
+      MessageBox.Show(StringTable.ov(2132122384));
+      try
+      {
+        base.Commit(savedState);
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show(StringTable.ov(2132122416) + ex.Message);
+      }
+      // Lists the installer process's own appSettings; this is what the installer host sees, not
+      // the installed program's config.
+      string text = StringTable.ov(2132122410);
+      foreach (string text2 in ConfigurationManager.AppSettings)
+      {
+        string text3 = ConfigurationManager.AppSettings[text2];
+        text = text + StringTable.ov(2132122562) + text2 + StringTable.ov(2132122609) + text3 + StringTable.ov(2132122597);
+      }
+      MessageBox.Show(text);
+      // Trim throws if this parameter is missing; the exception is not caught and aborts Commit.
+      string text4 = Context.Parameters[StringTable.ov(2132122604)].Trim();
+      string text5 = Context.Parameters[StringTable.ov(2132122524)];
+      // The formatted path names the executable whose config is inspected below.
+      string text6 = string.Format(StringTable.ov(2132122549), text4);
+      MessageBox.Show(text6);
+      MessageBox.Show(StringTable.ov(2132122539) + text5 + StringTable.ov(2132125873));
+      try
+      {
+        // Only reads and displays the target executable's sections; the values written later go to
+        // a different configuration.
+        Configuration configuration = ConfigurationManager.OpenExeConfiguration(text6);
+        MessageBox.Show(StringTable.ov(2132122188) + configuration.Sections.Count);
+        string hasFileLabel = StringTable.ov(2132122234);
+        AppSettingsSection appSettingsSection;
+        bool hasFile = configuration.HasFile;
+        MessageBox.Show(hasFileLabel + hasFile);
+        string namespaceLabel = StringTable.ov(2132122133);
+        hasFile = configuration.NamespaceDeclared;
+        MessageBox.Show(namespaceLabel + hasFile);
+        appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132122126));
+        if (appSettingsSection != null)
+        {
+          text = StringTable.ov(2132122174);
+          string[] allKeys = appSettingsSection.Settings.AllKeys;
+          foreach (string text7 in allKeys)
+          {
+            string value = appSettingsSection.Settings[text7].Value;
+            text = text + StringTable.ov(2132122562) + text7 + StringTable.ov(2132122609) + value + StringTable.ov(2132122597);
+          }
+        }
+        else
+        {
+          text = StringTable.ov(2132122152);
+        }
+        MessageBox.Show(text);
+        appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132128570));
+        if (appSettingsSection != null)
+        {
+          text = StringTable.ov(2132122314);
+          string[] allKeys2 = appSettingsSection.Settings.AllKeys;
+          foreach (string text8 in allKeys2)
+          {
+            string value2 = appSettingsSection.Settings[text8].Value;
+            text = text + StringTable.ov(2132122562) + text8 + StringTable.ov(2132122609) + value2 + StringTable.ov(2132122597);
+          }
+        }
+        else
+        {
+          text = StringTable.ov(2132122263);
+        }
+        MessageBox.Show(text);
+        // This reopens the installer process's own exe config, which is the one changed and saved
+        // below.
+        configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+        MessageBox.Show(StringTable.ov(2132122188) + configuration.Sections.Count);
+        string hasFileLabel2 = StringTable.ov(2132122234);
+        bool hasFile2 = configuration.HasFile;
+        MessageBox.Show(hasFileLabel2 + hasFile2);
+        string namespaceLabel2 = StringTable.ov(2132122133);
+        hasFile2 = configuration.NamespaceDeclared;
+        MessageBox.Show(namespaceLabel2 + hasFile2);
+        appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132122126));
+        if (appSettingsSection != null)
+        {
+          text = StringTable.ov(2132122174);
+          string[] allKeys3 = appSettingsSection.Settings.AllKeys;
+          foreach (string text9 in allKeys3)
+          {
+            string value3 = appSettingsSection.Settings[text9].Value;
+            text = text + StringTable.ov(2132122562) + text9 + StringTable.ov(2132122609) + value3 + StringTable.ov(2132122597);
+          }
+        }
+        else
+        {
+          text = StringTable.ov(2132122272);
+        }
+        MessageBox.Show(text);
+        appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132128570));
+        if (appSettingsSection != null)
+        {
+          text = StringTable.ov(2132122314);
+          string[] allKeys4 = appSettingsSection.Settings.AllKeys;
+          foreach (string text10 in allKeys4)
+          {
+            string value4 = appSettingsSection.Settings[text10].Value;
+            text = text + StringTable.ov(2132122562) + text10 + StringTable.ov(2132122609) + value4 + StringTable.ov(2132122597);
+          }
+        }
+        else
+        {
+          text = StringTable.ov(2132122945);
+        }
+        MessageBox.Show(text);
+        try
+        {
+          // Throws if the key is absent from appSettings; the failure is reported and the
+          // remaining settings are still applied.
+          configuration.AppSettings.Settings[StringTable.ov(2132122897)].Value = StringTable.ov(2132122894);
+        }
+        catch
+        {
+          MessageBox.Show(StringTable.ov(2132122931));
+        }
+        // Each key is looked up in the installer parameters under its upper-cased name.
+        ApplySetting(configuration, StringTable.ov(2132122897));
+        ApplySetting(configuration, StringTable.ov(2132123090));
+        ApplySetting(configuration, StringTable.ov(2132123085));
+        ApplySetting(configuration, StringTable.ov(2132123130));
+        ApplySetting(configuration, StringTable.ov(2132123027));
+        // Save writes all values set above in one step; any earlier exception in the try block
+        // skips it.
+        configuration.Save();
+      }
+      catch (Exception ex2)
+      {
+        MessageBox.Show(StringTable.ov(2132123060) + ex2.Message + StringTable.ov(2132123045) + ex2.StackTrace);
+      }
+    }
+  }
+
+  /// <summary>
+  /// Null, empty or a fixed excluded parameter value leaves the existing setting as it is. A key
+  /// missing from appSettings throws into Commit's handler.
+  /// </summary>
+  private void ApplySetting(Configuration configuration, string key)
+  {
+    string text = Context.Parameters[key.ToUpper()];
+    if (text != null && !text.Equals(StringTable.ov(2132147392)) && !text.Equals(string.Empty))
+    {
+      MessageBox.Show(StringTable.ov(2132123053) + key + StringTable.ov(2132122716) + text);
+      configuration.AppSettings.Settings[key].Value = text;
+    }
+  }
+
+  public override void Rollback(IDictionary savedState)
+  {
+    if (Enabled)
+    {
+      base.Rollback(savedState);
+      MessageBox.Show(StringTable.ov(2132122694));
+    }
+  }
+
+  public override void Uninstall(IDictionary savedState)
+  {
+    if (Enabled)
+    {
+      base.Uninstall(savedState);
+      MessageBox.Show(StringTable.ov(2132122721));
+    }
+  }
+
+  protected override void Dispose(bool disposing)
+  {
+    if (disposing && components != null)
+    {
+      components.Dispose();
+    }
+    base.Dispose(disposing);
+  }
+
+  private void InitializeComponent()
+  {
+    components = new Container();
+  }
+}

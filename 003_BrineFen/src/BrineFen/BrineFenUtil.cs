@@ -1,0 +1,62 @@
+using System.Windows.Forms;
+using ZalroLio.GaldedorMiddlewareCXF;
+
+namespace BrineFen
+{
+    public class BrineFenUtil
+    {
+        /// <summary>
+        /// Fills the combo box with the profile objects and shows each one by its AlertProfileName
+        /// property. Selection always lands on index 0.
+        /// </summary>
+        public static void populateAlertProfileComboBox(ComboBox pComboBox, AlertProfileDto[] pAlertProfiles)
+        {
+            if (pAlertProfiles != null && pAlertProfiles.Length != 0)
+            {
+                pComboBox.Items.Clear();
+                pComboBox.DisplayMember = "AlertProfileName";
+
+                // copy each element into the combo box
+                foreach (AlertProfileDto ap in pAlertProfiles)
+                {
+                    pComboBox.Items.Add(ap);
+                }
+            }
+            else
+            {
+                // The list is not cleared on this path, so older items stay and this text is added
+                // after them.
+                pComboBox.Items.Add("No alert profiles available.");
+            }
+            
+            // When nothing was in the box before, index 0 is the placeholder text, so a selected
+            // item can be a string and not a profile.
+            pComboBox.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Same pattern as the alert profile list, but items are shown by their Name property.
+        /// </summary>
+        public static void populateMessageTypesComboBox(ComboBox pComboBox, MessageTypeDto[] pMessageTypes)
+        {
+            if (pMessageTypes != null && pMessageTypes.Length != 0)
+            {
+                pComboBox.Items.Clear();
+                pComboBox.DisplayMember = "Name";
+
+                // copy each element into the combo box
+                foreach (MessageTypeDto mt in pMessageTypes)
+                {
+                    pComboBox.Items.Add(mt);
+                }
+            }
+            else
+            {
+                // Not cleared either, so earlier items stay ahead of this placeholder.
+                pComboBox.Items.Add("No message types available.");
+            }
+            
+            pComboBox.SelectedIndex = 0;
+        }
+    }
+}

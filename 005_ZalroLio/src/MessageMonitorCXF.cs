@@ -9,7 +9,7 @@ using System.Reflection;
 using System.IO;
 using System.Text;
 using System.Web.Services.Protocols;
-using ZalroLio.ZalroLio.GaldedorMiddlewareMonitorCXF;
+using ZalroLio.GaldedorMiddlewareMonitorCXF;
 using Galdedor.PKI;
 using Galdedor.Core;
 using System.DirectoryServices.ActiveDirectory;
@@ -1345,6 +1345,25 @@ namespace ZalroLio
         {
             // Duplicates are not checked, and the list only grows for the life of this instance.
             processedMessageList.Add(pMessageDto.id);
+        }
+
+        /// <summary>
+        /// Downloads an image, e.g. the about box's logo; null when it cannot be fetched or read.
+        /// </summary>
+        public static System.Drawing.Image DownloadImage(String pUrl)
+        {
+            try
+            {
+                using (WebClient client = new WebClient())
+                {
+                    return System.Drawing.Image.FromStream(new MemoryStream(client.DownloadData(pUrl)));
+                }
+            }
+            catch (Exception e)
+            {
+                log.Error("MessageMonitorCXF#DownloadImage(): " + e.Message);
+                return null;
+            }
         }
 
         /// <summary>

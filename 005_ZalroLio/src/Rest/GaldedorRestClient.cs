@@ -71,23 +71,7 @@ namespace ZalroLio
             set
             {
                 httpsProtocols = value;
-                SecurityProtocolType protocols = 0;
-                foreach (String name in (value ?? String.Empty).Split(','))
-                {
-                    SecurityProtocolType protocol;
-                    if (Enum.TryParse(name.Trim(), true, out protocol))
-                    {
-                        protocols |= protocol;
-                    }
-                    else if (name.Trim().Length > 0)
-                    {
-                        log.Warn("GaldedorRestClient#HttpsProtocols: unknown protocol " + name);
-                    }
-                }
-                if (protocols != 0)
-                {
-                    ServicePointManager.SecurityProtocol = protocols;
-                }
+                Galdedor.PKI.PKIUtilBouncyCastle.ApplyHttpsProtocols(value);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Galdedor.PKI
         /// </summary>
         public static JavaProperties FetchPageToJavaProperties(String pHostname, int pPort, bool pForceHttps, String pPage, Dictionary<String, String> pParameters)
         {
-            ApplyHttpsProtocols();
+            ApplyHttpsProtocols(SetHttpsProtocols);
             String url = buildURL(pHostname, pPort, pForceHttps, pPage, pParameters);
             log.Debug("PKIUtilBouncyCastle#FetchPageToJavaProperties(): " + pPage);
 
@@ -179,16 +179,20 @@ namespace Galdedor.PKI
             }
         }
 
-        private static void ApplyHttpsProtocols()
+        /// <summary>
+        /// Sets ServicePointManager.SecurityProtocol from comma separated SecurityProtocolType names;
+        /// unknown names (e.g. "Ssl2") are logged and skipped, and with none known nothing changes.
+        /// </summary>
+        public static void ApplyHttpsProtocols(String pProtocols)
         {
-            if (String.IsNullOrEmpty(SetHttpsProtocols))
-                return;
             SecurityProtocolType protocols = 0;
-            foreach (String name in SetHttpsProtocols.Split(','))
+            foreach (String name in (pProtocols ?? String.Empty).Split(','))
             {
                 SecurityProtocolType protocol;
                 if (Enum.TryParse(name.Trim(), true, out protocol))
                     protocols |= protocol;
+                else if (name.Trim().Length > 0)
+                    log.Warn("PKIUtilBouncyCastle#ApplyHttpsProtocols(): unknown protocol " + name);
             }
             if (protocols != 0)
                 ServicePointManager.SecurityProtocol = protocols;

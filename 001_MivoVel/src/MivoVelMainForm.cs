@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
 using System.Runtime.InteropServices;
+using Galdedor.DesktopUI;
 namespace MivoVel
 {
     public sealed partial class MivoVelMainForm : Form
@@ -62,7 +63,7 @@ namespace MivoVel
 
             InitializeComponent();
             
-            SetProcessDPIAware();
+            try { SetProcessDPIAware(); } catch { } // absent under Mono, as before Vista
 
             // Each read-only box passes focus on with a Tab as soon as it gets it, so focus moves
             // to the next tab stop instead of resting in the text.
@@ -603,7 +604,7 @@ namespace MivoVel
 
             String result = regex.Replace(txt,
                     match => {
-                        return ((char)int.Parse(match.Value.Substring(2), System.Globalization.NumberStyles.HexNumber)).ToString();
+                        return ((char)int.Parse(match.Groups[1].Value, System.Globalization.NumberStyles.HexNumber)).ToString();
                     });
 
             return result;
@@ -757,8 +758,8 @@ namespace MivoVel
                     // The text fits, so the zoom grows until it overflows and then steps back
                     // until it fits, leaving the largest zoom that fits. ZoomFactor must stay
                     // between 1/64 and 64. A step beyond that throws, and the catch below ends the
-                    // loop there.
-                    while (!MethodIsAvailable)
+                    // loop there; Mono's setter does not throw, so the loop stops at 64 itself.
+                    while (!MethodIsAvailable && richBox.ZoomFactor < 64)
                     { //Increace the zoom to fiill the text area
                         richBox.ZoomFactor = richBox.ZoomFactor + 0.01f;
                         MethodIsAvailable = (GetWindowLong(richBox.Handle, -16) & 0x0020_0000) == 0x0020_0000;
@@ -811,14 +812,14 @@ namespace MivoVel
        
 
         /// <summary>
-        /// Closes the key through its handle. Any exception, including one from a null key, is
+        /// Closes the key, which writes its changes. Any exception, including one from a null key, is
         /// swallowed.
         /// </summary>
         private void CloseRegistry(Microsoft.Win32.RegistryKey reg)
         {
             try
             {
-                reg.Handle.Close();
+                reg.Close();
             }
             catch { }
         }

@@ -534,7 +534,7 @@ namespace Galdedor.DesktopUI
 		/// </summary>
 		/// <param name="d"></param>
 		/// <param name="pForm"></param>
-		public void SetPropertiesThroughReflection(Dictionary<string, object> d, Form pForm, FormInfoMessaging mInfoForm = null, FormTickerMode mTickerForm = null)
+		public void SetPropertiesThroughReflection(Dictionary<string, object> d, Form pForm, FormInfoMessaging mInfoForm = null, FormTickerMode mTickerForm = null, FormDesktopAlertSS mFormDesktopAlert = null)
 		{
 			if (d != null && pForm != null)
 			{
@@ -547,8 +547,8 @@ namespace Galdedor.DesktopUI
 
 						PropertyInfo p = t.GetProperty(kv.Key);
 						// "plainText" goes to the matching typed form argument rather than through
-						// reflection, so the caller must pass mInfoForm or mTickerForm along with
-						// a form of that type.
+						// reflection, so the caller must pass mInfoForm, mTickerForm or
+						// mFormDesktopAlert along with a form of that type.
 						if (kv.Key.ToString().Equals("plainText"))
 						{
 							if (pForm is FormInfoMessaging)
@@ -560,6 +560,10 @@ namespace Galdedor.DesktopUI
 							{
 								mTickerForm.PlainText = kv.Value.ToString();
 							}   
+							else if (pForm is FormDesktopAlertSS)
+							{
+								mFormDesktopAlert.PlainText = kv.Value.ToString();
+							}
 						}
 						else if (kv.Key.ToString().Equals("headerText") ||  kv.Key.ToString().Equals("headerTextFont"))
 						{

@@ -140,7 +140,7 @@ namespace Galdedor.DesktopUI
             // Snapshot with ToArray, because closing a form removes it from Application.OpenForms
             // during the loop. Forms named SplashForm are kept, and so is any whose Name contains
             // FormInfoMessaging; this form is named FormInfoMessaging2021, so it qualifies.
-            var otherFms = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != nameof(SplashForm) && !f.Name.Contains(nameof(FormInfoMessaging))).ToArray(); // nameof operator requires C# 6.0
+            var otherFms = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != "SplashForm" && !f.Name.Contains(nameof(FormInfoMessaging))).ToArray(); // nameof operator requires C# 6.0
             foreach (Form otherFm in otherFms)
             {
                 // Each form gets its own try, so one that throws while closing does not stop the
@@ -158,7 +158,7 @@ namespace Galdedor.DesktopUI
             }
        
             // Second pass over whatever is still open, this time also keeping FormMain.
-            var stopAllFormsExcept = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != nameof(SplashForm) && !f.Name.Contains(nameof(FormInfoMessaging)) && f.Name != nameof(FormMain)).ToArray(); // nameof operator requires C# 6.0
+            var stopAllFormsExcept = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != "SplashForm" && !f.Name.Contains(nameof(FormInfoMessaging)) && f.Name != "FormMain").ToArray(); // nameof operator requires C# 6.0
             foreach (Form otherFm in stopAllFormsExcept)
             {
                 try
@@ -176,7 +176,7 @@ namespace Galdedor.DesktopUI
             log.Info("CLOSED opened other " + (otherFms.Length) + " windows / forms & " + stopAllFormsExcept.Length);
 
             // Anything still open after both passes is minimized and hidden instead.
-            var inactiveFms = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != nameof(SplashForm) && !f.Name.Contains(nameof(FormInfoMessaging))).ToArray(); // nameof operator requires C# 6.0
+            var inactiveFms = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Name != "SplashForm" && !f.Name.Contains(nameof(FormInfoMessaging))).ToArray(); // nameof operator requires C# 6.0
             foreach (Form inactiveFm in inactiveFms)
             {
                 try

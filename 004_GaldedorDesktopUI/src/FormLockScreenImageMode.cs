@@ -16,12 +16,8 @@ using Galdedor;
 using System.Web.Security;
 using Galdedor.Core;
 using Microsoft.Win32;
-using Galdedor.Core.Repository;
-using BrineFen.DevComponents;
 using System.Security.Permissions;
 using System.Diagnostics.Eventing.Reader;
-using BR;
-using BR.Extensions;
 using BR.AutoScaling;
 
 namespace Galdedor.DesktopUI
@@ -37,14 +33,6 @@ namespace Galdedor.DesktopUI
         public const int WM_POINTERDOWN = 0x0246;
         public const int WM_POINTERUP = 0x0247;
         public const int WM_POINTERUPDATE = 0x0245;
-
-        public enum POINTER_INPUT_TYPE
-        {
-            PT_POINTER = 1,
-            PT_TOUCH = 2,
-            PT_PEN = 3,
-            PT_MOUSE = 4
-        }
 
         /// <summary>
         /// The pointer id sits in the low 16 bits of wParam. For example, 0x00010005 gives id 5.
@@ -381,6 +369,14 @@ namespace Galdedor.DesktopUI
         {
             Regex regex = new Regex("[^0-9a-zA-Z]+");
             return regex.Replace(text, UrlEncodeHandler);
+        }
+
+        /// <summary>
+        /// Percent-encodes each UTF-8 byte of the match: "a b" gives "a%20b".
+        /// </summary>
+        private string UrlEncodeHandler(Match match)
+        {
+            return string.Concat(System.Text.Encoding.UTF8.GetBytes(match.Value).Select(b => "%" + b.ToString("X2")));
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace Galdedor.DesktopUI
             }
         }
 
-        public void MyShow()
+        public void MyShow(string screenDeviceName)
         {
             this.ScrollDistance = this.ScrollSpeed;
 
@@ -126,7 +126,7 @@ namespace Galdedor.DesktopUI
             int specFontSize = ScalingUtils.getFontSizeForPixelHeight(this.CreateGraphics(), tmpFont, Convert.ToInt32(this.clientHeightUsed * 0.90), 6, 60);
             this.TickerFont = new System.Drawing.Font(fontFamily, specFontSize);
 
-            Screen screen = Screen.PrimaryScreen;
+            Screen screen = Array.Find(Screen.AllScreens, s => s.DeviceName == screenDeviceName) ?? Screen.PrimaryScreen;
             if (this.ShowOnMonitor > 0)
             {
                 screen = FormCommonCode.showOnMonitor(this.ShowOnMonitor, this);
@@ -613,6 +613,13 @@ namespace Galdedor.DesktopUI
                 this.isAppRunsAsService = value;
             }
         }
+
+        public string LanguageCulture { get; set; }
+
+        /// <summary>
+        /// The monitor for display
+        /// </summary>
+        public Screen TargetedScreen { get; set; }
 
         public string tDismissKeys
         {

@@ -18,6 +18,11 @@ namespace Galdedor.DesktopUI
         public string GaldedorServerHostname { get; set; }
         public int GaldedorServerPort { get; set; }
         public bool StealFocusOnActivation { get; set; }
+
+        /// <summary>
+        /// In Test Mode, the Desktop Apps ignore the "message not for you" flags from the server.
+        /// </summary>
+        public bool TestMode { get; set; }
         public int DismissButtonHTMLCloseDelayMilliseconds { get; set; }
         public bool GaldedorServerForceHttps { get; set; }
         public int ShowOnMonitor { get; set; }

@@ -16,7 +16,6 @@ using ZalroLio;
 using Galdedor.ScreenSaverHelper;
 using BrineFen;
 using Galdedor.PKI;
-using Galdedor.DesktopUI.UC;
 
 namespace Galdedor.DesktopUI
 {
@@ -114,6 +113,11 @@ namespace Galdedor.DesktopUI
             galdedorConfigurationItems.ShowOnMonitor = int.Parse(strShowOnMonitor);
             log.Debug("ReadGaldedorDesktopConfigFile.cs:strShowOnMonitor = " + strShowOnMonitor);
             galdedorConfigurationItems.StealFocusOnActivation = true;
+
+            String strTestMode = GetValueFromKey(configurationValues.Tables[0], "TestMode");
+            strTestMode = strTestMode == null ? @"False" : strTestMode;
+            galdedorConfigurationItems.TestMode = bool.Parse(strTestMode);
+            log.Debug("ReadGaldedorDesktopConfigFile.cs:strTestMode = " + strTestMode);
             
             String strGaldedorServerForceHttps = GetValueFromKey(configurationValues.Tables[0], "GaldedorServerForceHttps");
             strGaldedorServerForceHttps = string.IsNullOrWhiteSpace(strGaldedorServerForceHttps) ? @"True" : strGaldedorServerForceHttps;

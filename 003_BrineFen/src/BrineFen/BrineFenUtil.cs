@@ -6,15 +6,15 @@ namespace BrineFen
     public class BrineFenUtil
     {
         /// <summary>
-        /// Fills the combo box with the profile objects and shows each one by its AlertProfileName
-        /// property. Selection always lands on index 0.
+        /// Fills the combo box with the profile objects and shows each one by its description
+        /// member. Selection always lands on index 0.
         /// </summary>
         public static void populateAlertProfileComboBox(ComboBox pComboBox, AlertProfileDto[] pAlertProfiles)
         {
             if (pAlertProfiles != null && pAlertProfiles.Length != 0)
             {
                 pComboBox.Items.Clear();
-                pComboBox.DisplayMember = "AlertProfileName";
+                pComboBox.DisplayMember = "description";
 
                 // copy each element into the combo box
                 foreach (AlertProfileDto ap in pAlertProfiles)
@@ -35,14 +35,14 @@ namespace BrineFen
         }
 
         /// <summary>
-        /// Same pattern as the alert profile list, but items are shown by their Name property.
+        /// Same pattern as the alert profile list, but items are shown by their name member.
         /// </summary>
         public static void populateMessageTypesComboBox(ComboBox pComboBox, MessageTypeDto[] pMessageTypes)
         {
             if (pMessageTypes != null && pMessageTypes.Length != 0)
             {
                 pComboBox.Items.Clear();
-                pComboBox.DisplayMember = "Name";
+                pComboBox.DisplayMember = "name";
 
                 // copy each element into the combo box
                 foreach (MessageTypeDto mt in pMessageTypes)

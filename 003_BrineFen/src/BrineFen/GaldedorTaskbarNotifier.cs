@@ -55,9 +55,9 @@ namespace BrineFen
             init(pBackgroundImage);
         }
 
-        public GaldedorTaskbarNotifier(int pWhichImage)
+        public GaldedorTaskbarNotifier(int tipType)
         {
-            switch (pWhichImage)
+            switch (tipType)
             {
                 case INFO:
                     init(mInfoImage);

@@ -260,16 +260,16 @@ namespace BrineFen
                         scheduleType.Value = "Monthly DOM";
                     }
 
-                    // New cell objects replace the existing ones in every row on each refresh, so
-                    // any edits or styling on a cell are lost.
-                    this.uwMessageStatus[this.ID.Index, row] = ID;
-                    this.uwMessageStatus[this.MessageName.Index, row] = name;
-                    this.uwMessageStatus[this.MessageText.Index, row] = message;
-                    this.uwMessageStatus[this.ScheduleType.Index, row] = scheduleType;
-                    this.uwMessageStatus[this.StartTime.Index, row] = expireTime;
-                    this.uwMessageStatus[this.NextBroadcastTime.Index, row] = nextBroadcast;
-                    this.uwMessageStatus[this.CancelButton.Index, row] = cancel;
-                    this.uwMessageStatus[this.DetailsButton.Index, row] = details;
+                    // Only the values go into the row's own cells: under Mono, assigning a cell object
+                    // inserts it and shifts the row's other cells out of their columns.
+                    this.uwMessageStatus[this.ID.Index, row].Value = ID.Value;
+                    this.uwMessageStatus[this.MessageName.Index, row].Value = name.Value;
+                    this.uwMessageStatus[this.MessageText.Index, row].Value = message.Value;
+                    this.uwMessageStatus[this.ScheduleType.Index, row].Value = scheduleType.Value;
+                    this.uwMessageStatus[this.StartTime.Index, row].Value = expireTime.Value;
+                    this.uwMessageStatus[this.NextBroadcastTime.Index, row].Value = nextBroadcast.Value;
+                    this.uwMessageStatus[this.CancelButton.Index, row].Value = cancel.Value;
+                    this.uwMessageStatus[this.DetailsButton.Index, row].Value = details.Value;
                     row++;
                 }
             }
@@ -290,14 +290,14 @@ namespace BrineFen
                 int row = 0;
                 this.uwMessageStatus.RowCount = 1;
 
-                this.uwMessageStatus[this.ID.Index, row] = ID;
-                this.uwMessageStatus[this.MessageName.Index, row] = name;
-                this.uwMessageStatus[this.MessageText.Index, row] = message;
-                this.uwMessageStatus[this.ScheduleType.Index, row] = scheduleType;
-                this.uwMessageStatus[this.StartTime.Index, row] = expireTime;
-                this.uwMessageStatus[this.NextBroadcastTime.Index, row] = nextBroadcast;
-                this.uwMessageStatus[this.CancelButton.Index, row] = cancel;
-                this.uwMessageStatus[this.DetailsButton.Index, row] = details;
+                this.uwMessageStatus[this.ID.Index, row].Value = ID.Value;
+                this.uwMessageStatus[this.MessageName.Index, row].Value = name.Value;
+                this.uwMessageStatus[this.MessageText.Index, row].Value = message.Value;
+                this.uwMessageStatus[this.ScheduleType.Index, row].Value = scheduleType.Value;
+                this.uwMessageStatus[this.StartTime.Index, row].Value = expireTime.Value;
+                this.uwMessageStatus[this.NextBroadcastTime.Index, row].Value = nextBroadcast.Value;
+                this.uwMessageStatus[this.CancelButton.Index, row].Value = cancel.Value;
+                this.uwMessageStatus[this.DetailsButton.Index, row].Value = details.Value;
             }
 
             this.uwMessageStatus.AutoResizeColumns();

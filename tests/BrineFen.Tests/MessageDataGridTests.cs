@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using BrineFen;
+using Xunit;
+
+// The tests show forms, and the cancel test closes every other open form: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class MessageDataGridTests
+{
+    /// <summary>
+    /// Pumps WinForms messages until the condition holds or ten seconds pass.
+    /// </summary>
+    public static bool PumpUntil(Func<bool> pCondition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!pCondition() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        return pCondition();
+    }
+
+    [Fact]
+    public void GridFillsFromTheServiceAndCancelsARow()
+    {
+        // The listener holds two scheduled messages and forgets the one it is asked to delete.
+        List<int> ids = new List<int> { 7, 9 };
+        Func<System.Net.HttpListenerRequest, string, string> answer = (request, body) =>
+        {
+            lock (ids)
+            {
+                string operation = body.Contains("deleteScheduledGaldedorMessage") ? "deleteScheduledGaldedorMessage" : "getUnexpiredScheduledGaldedorMessages";
+                string result = "";
+                if (operation == "deleteScheduledGaldedorMessage")
+                {
+                    ids.Remove(int.Parse(Regex.Match(body, @"<arg0[^>]*>(\d+)</arg0>").Groups[1].Value));
+                }
+                else
+                {
+                    result = string.Concat(ids.Select(id => "<return><id>" + id + "</id><name>Drill " + id + "</name><galdedorMessage><text>Fire drill</text></galdedorMessage>" +
+                        "<scheduleType>1</scheduleType><startTime>2026-12-18T10:00:00Z</startTime></return>"));
+                }
+                return "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><ns2:" + operation +
+                    "Response xmlns:ns2=\"http://webservices.vendor.example\">" + result + "</ns2:" + operation + "Response></soap:Body></soap:Envelope>";
+            }
+        };
+        SynchronizationContext previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        using (LocalServer server = new LocalServer(answer))
+        using (Form form = new Form())
+        {
+            MessageDataGrid grid = new MessageDataGrid();
+            grid.setMiddlewareServiceURL(server.Url + "/GaldedorMiddleware/services/GaldedorMiddlewareService");
+            form.Controls.Add(grid);
+            form.Show();
+            DataGridView view = (DataGridView)grid.Controls[0];
+            grid.start();
+
+            Assert.True(PumpUntil(() => view.RowCount == 2 && "9".Equals(view["ID", 1].Value?.ToString())));
+            Assert.Equal("Drill 7", view["MessageName", 0].Value);
+            Assert.Equal("Fire drill", view["MessageText", 0].Value);
+            Assert.Equal("Weekly", view["ScheduleType", 0].Value);
+            Assert.Equal("Cancel", view["CancelButton", 0].Value);
+
+            // The cancel button shows the row's id in a message box first; a timer closes it.
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
+            };
+            closer.Start();
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["CancelButton"].Index, 0) });
+            closer.Stop();
+
+            Assert.Contains(server.Requests, r => r.Contains("deleteScheduledGaldedorMessage") && r.Contains(">7</arg0>"));
+            Assert.True(PumpUntil(() => view.RowCount == 1 && "9".Equals(view["ID", 0].Value?.ToString())));
+            grid.stop();
+        }
+        SynchronizationContext.SetSynchronizationContext(previous);
+    }
+}

@@ -278,8 +278,8 @@ namespace Galdedor.DesktopUI
 
         /// <summary>
         /// Copies each property value onto a public form property of the same name, matched
-        /// case-sensitively by Type.GetProperty. Keys with no such property, and property types not
-        /// handled below, are skipped without notice.
+        /// case-sensitively by Type.GetProperty, and MessageText onto PlainText. Other keys with no
+        /// such property, and property types not handled below, are skipped without notice.
         /// </summary>
         private static void SetFormProperties(JavaProperties props, Form form)
         {
@@ -292,7 +292,7 @@ namespace Galdedor.DesktopUI
                     try
                     {
                         propertyInfo = type.GetProperty(key);
-                        if (propertyInfo != null)
+                        if (propertyInfo != null || key.Equals("MessageText"))
                         {
                             // MessageText goes to PlainText on the static form field of the
                             // matching type, not to a property named MessageText.

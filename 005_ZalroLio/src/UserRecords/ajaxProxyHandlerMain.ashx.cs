@@ -38,7 +38,7 @@ namespace ZalroLio.UserRecords
             }
 
             // Only allow the rewrite for specific relative paths
-            String relPath = context.Request.AppRelativeCurrentExecutionFilePath + context.Request.PathInfo;
+            String relPath = context.Request.AppRelativeCurrentExecutionFilePath.TrimStart('~') + context.Request.PathInfo;
             // Paths that fail the check get a plain 404 and are never forwarded to the content
             // host.
             if(!isAllowedRelativePath(relPath))
@@ -55,7 +55,8 @@ namespace ZalroLio.UserRecords
             // Pass along the body
             byte[] lxResponse;
 
-            string path = context.Request.AppRelativeCurrentExecutionFilePath + context.Request.PathInfo;
+            // "~/styles/x.css" goes on after source_path as "/styles/x.css"
+            string path = context.Request.AppRelativeCurrentExecutionFilePath.TrimStart('~') + context.Request.PathInfo;
             string url = context.Request.QueryString.ToString();
 
             if (!url.Equals(String.Empty))
@@ -95,6 +96,7 @@ namespace ZalroLio.UserRecords
                 response = (HttpWebResponse)webException.Response;
                 context.Response.StatusCode = (int)response.StatusCode;
                 context.Response.ContentType = "text/html";
+                response.Close();
 
                 
 
@@ -106,6 +108,8 @@ namespace ZalroLio.UserRecords
             // Read the body
             MemoryStream outputStream = new MemoryStream();
             response.GetResponseStream().CopyTo(outputStream);
+            // closing frees the connection; unclosed responses use up the host's connections
+            response.Close();
             lxResponse = outputStream.ToArray();
 
             // Only a 200 response is copied back; any other status that did not throw leaves the

@@ -114,7 +114,8 @@ namespace Galdedor.DesktopUI
 
                 FormTicker.StealFocusOnActivation = StealFocusOnActivation;
                 FormTicker.ShowOnMonitor = ShowOnMonitor;
-                FormTicker.DismissKeys = _DismissKeys;
+                // MyShow copies tDismissKeys into the keys the ticker dismisses on.
+                FormTicker.tDismissKeys = _DismissKeys;
 
                 FormTicker.DismissButtonCloseDelayMilliseconds = 0;
 

@@ -19,6 +19,7 @@ public class FormTests : IDisposable
 
     public FormTests()
     {
+        Directory.CreateDirectory(Path.GetDirectoryName(contactFile));
         GaldedorDesktopCommon.LoadJson();
     }
 

@@ -18,8 +18,8 @@ public sealed class HotkeyParser
     }
 
     /// <summary>
-    /// Modifier names are removed from the string and what is left goes to KeysConverter, so
-    /// "CONTROL+ALT+A" becomes "++A" before conversion.
+    /// Modifier names are removed from the string and what is left, without the '+' that joined
+    /// them, goes to KeysConverter, so "CONTROL+ALT+A" becomes "A" before conversion.
     /// </summary>
     public static KeyCombination ParseHotkey(string keyEvent)
     {
@@ -59,7 +59,7 @@ public sealed class HotkeyParser
         KeysConverter converter = new KeysConverter();
         // Throws if the remaining text does not convert to a key; null or empty input fails
         // earlier or here.
-        Keys k = (Keys)converter.ConvertFromString(keyEvent);
+        Keys k = (Keys)converter.ConvertFromString(keyEvent.Trim('+'));
         retEvent.SetKey(k);
         return retEvent;
     }

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 public sealed class ImagePickerControl : UserControl
 {
   private EventHandler playFile;
-  private ImageRenderer thumbnailProcessor;
+  private ImagePickerForm thumbnailProcessor;
   private ImageList imageListAudio;
   private IContainer container;
   private TextBox textBox;
@@ -23,7 +23,7 @@ public sealed class ImagePickerControl : UserControl
   public ImagePickerControl()
   {
     InitializeComponent();
-    thumbnailProcessor = new ImageRenderer();
+    thumbnailProcessor = new ImagePickerForm();
   }
 
   /// <summary>
@@ -80,7 +80,7 @@ public sealed class ImagePickerControl : UserControl
 
   private void buttonPlay_Click(object sender, EventArgs e)
   {
-    thumbnailProcessor.de(150, 150);
+    thumbnailProcessor.ShowAt(150, 150);
   }
 
   /// <summary>
@@ -110,29 +110,29 @@ public sealed class ImagePickerControl : UserControl
 
   public ImageList CreateImageList(string audioPath, int Size)
   {
-    this.thumbnailProcessor.cx = Color.FromArgb(241, 241, 241);
-    this.thumbnailProcessor.cy = Color.FromArgb(102, 154, 204);
-    this.thumbnailProcessor.cz = Color.FromArgb(182, 189, 210);
-    this.thumbnailProcessor.da = Color.FromArgb(182, 189, 210);
-    this.thumbnailProcessor.db = Color.FromArgb(0, 0, 0);
-    this.thumbnailProcessor.dc = true;
+    this.thumbnailProcessor.backgroundColor = Color.FromArgb(241, 241, 241);
+    this.thumbnailProcessor.selectionColor = Color.FromArgb(102, 154, 204);
+    this.thumbnailProcessor.horizontalLineColor = Color.FromArgb(182, 189, 210);
+    this.thumbnailProcessor.verticalLineColor = Color.FromArgb(182, 189, 210);
+    this.thumbnailProcessor.borderColor = Color.FromArgb(0, 0, 0);
+    this.thumbnailProcessor.dragEnabled = true;
     this.SetImageList(this.LoadImageFolder(audioPath));
     // Images are shown as squares of Size by Size pixels.
     this.GetImageList().ImageSize = new Size(Size, Size);
-    this.thumbnailProcessor.de(this.GetImageList(), 8, 8, 16, 12);
-    this.thumbnailProcessor.de(new ImageDrawCallback(this.OnImageSelected));
+    this.thumbnailProcessor.SetImageGrid(this.GetImageList(), 8, 8, 16, 12);
+    this.thumbnailProcessor.AddImageSelectedHandler(new ImageListProvider(this.OnImageSelected));
     return this.GetImageList();
   }
 
   /// <summary>
-  /// The selected index e.dg is used to look up the file name; handlers are only raised when at
+  /// The selected index e.Index is used to look up the file name; handlers are only raised when at
   /// least one is subscribed, with null event args.
   /// </summary>
-  private void OnImageSelected(object sender, ImageSelectedEventArgs e)
+  private void OnImageSelected(object sender, ItemClickEventArgs e)
   {
     if (playFile != null)
     {
-      textBox.Text = StringTable.ov(2132121783) + audioNames.ToArray()[e.dg];
+      textBox.Text = StringTable.ov(2132121783) + audioNames.ToArray()[e.Index];
       playFile.Invoke(this, null);
     }
   }

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 public sealed class ImageSelector : UserControl
 {
     private EventHandler selectionChanged;
-    private ImageGridPopup popup;
+    private ImagePickerForm popup;
     private List<string> fileNames = new List<string>();
     private ImageList imageList;
     private IContainer components;
@@ -22,7 +22,7 @@ public sealed class ImageSelector : UserControl
     public ImageSelector()
     {
         InitializeComponent();
-        this.popup = new ImageGridPopup();
+        this.popup = new ImagePickerForm();
     }
 
     /// <summary>
@@ -101,21 +101,21 @@ public sealed class ImageSelector : UserControl
         return images;
     }
     /// <summary>
-    /// Colours and drag must be set before BuildGrid so the grid is built with them; call once per
+    /// Colours and drag must be set before SetImageGrid so the grid is built with them; call once per
     /// control, since each call loads the directory again and adds another selection handler.
     /// </summary>
     public ImageList BuildImageList(string directory, int imageSize)
     {
-        this.popup.BackgroundColor = Color.FromArgb(241, 241, 241);
-        this.popup.HighlightColor = Color.FromArgb(102, 154, 204);
-        this.popup.RowLineColor = Color.FromArgb(182, 189, 210);
-        this.popup.ColumnLineColor = Color.FromArgb(182, 189, 210);
-        this.popup.BorderColor = Color.FromArgb(0, 0, 0);
-        this.popup.AllowDrag = true;
+        this.popup.backgroundColor = Color.FromArgb(241, 241, 241);
+        this.popup.selectionColor = Color.FromArgb(102, 154, 204);
+        this.popup.horizontalLineColor = Color.FromArgb(182, 189, 210);
+        this.popup.verticalLineColor = Color.FromArgb(182, 189, 210);
+        this.popup.borderColor = Color.FromArgb(0, 0, 0);
+        this.popup.dragEnabled = true;
         this.SetImageList(this.LoadImages(directory));
         this.GetImageList().ImageSize = new Size(imageSize, imageSize);
-        this.popup.BuildGrid(this.GetImageList(), 8, 8, 16, 12);
-        this.popup.AddItemSelectedHandler(new ItemChangedHandler(this.OnItemSelected));
+        this.popup.SetImageGrid(this.GetImageList(), 8, 8, 16, 12);
+        this.popup.AddImageSelectedHandler(new ImageListProvider(this.OnItemSelected));
         return this.GetImageList();
     }
 
@@ -123,11 +123,11 @@ public sealed class ImageSelector : UserControl
     /// Nothing is written to the text box unless someone subscribed; the index from the popup is
     /// used directly into fileNames.
     /// </summary>
-    private void OnItemSelected(object sender, ValueEventArgs args)
+    private void OnItemSelected(object sender, ItemClickEventArgs args)
     {
         if (this.selectionChanged != null)
         {
-            this.pathBox.Text = StringLookup.zt(-1634819841) + this.fileNames.ToArray()[args.Value];
+            this.pathBox.Text = StringLookup.zt(-1634819841) + this.fileNames.ToArray()[args.Index];
             this.selectionChanged(this, null);
         }
     }

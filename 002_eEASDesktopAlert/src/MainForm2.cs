@@ -26,8 +26,8 @@ public sealed partial class MainForm2 : Form
     private bool _BlockAlert;
     private SerialDeviceController _SerialDeviceController;
     private ScreenSaverHelper _ScreenSaverHelper;
-    private MivoVel _MivoVel;
-    private CalmeTix.PanicButton panicButton;
+    private MivoVel.MivoVelMainForm _MivoVel;
+    private PanicButton panicButton;
     private CalmeTix.PanicButtonManager panicButtonManager;
     private string _CurrentAlertId;
     private bool _AlertActive;
@@ -456,7 +456,7 @@ public sealed partial class MainForm2 : Form
             PingOnStartup();
             try
             {
-                _RegistryToggleEnabled = RegistryToggle.IsEnabled();
+                _RegistryToggleEnabled = RegistrySettings.ReadEnabledState();
                 logger.Info(ProductConfigurationCAPManager.RegistryToggleStatus + _RegistryToggleEnabled.ToString());
             }
             catch (Exception ex)

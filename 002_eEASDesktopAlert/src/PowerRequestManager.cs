@@ -52,9 +52,9 @@ public static partial class PowerRequestManager
     [DllImport("kernel32.dll", EntryPoint = "PowerCreateRequest")]
     private static extern IntPtr PowerCreateRequest(ref PowerRequestManager.ReasonContext context);
     [DllImport("kernel32.dll", EntryPoint = "PowerSetRequest")]
-    private static extern bool PowerSetRequest(IntPtr request, PowerRequestManager.ci requestType);
+    private static extern bool PowerSetRequest(IntPtr request, POWER_REQUEST_TYPE requestType);
     [DllImport("kernel32.dll", EntryPoint = "PowerClearRequest")]
-    private static extern bool PowerClearRequest(IntPtr request, PowerRequestManager.ci requestType);
+    private static extern bool PowerClearRequest(IntPtr request, POWER_REQUEST_TYPE requestType);
     [DllImport("kernel32.dll", EntryPoint = "CloseHandle", CharSet = CharSet.Auto, ExactSpelling = true, SetLastError = true)]
     internal static extern int CloseHandle(IntPtr handle);
     [DllImport("user32.dll", EntryPoint = "SendMessage")]

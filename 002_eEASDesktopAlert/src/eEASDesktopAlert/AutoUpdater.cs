@@ -2,7 +2,6 @@
 
 using System;
 using System.Windows.Forms;
-using BR.GUI.AutoScalingControls;
 using System.Diagnostics;
 
 #endregion

@@ -20,6 +20,11 @@ namespace Galdedor.Core
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         public const string SettingsFileName = "settings.config";
+
+        /// <summary>
+        /// The name the alert windows' titles begin with.
+        /// </summary>
+        public const string alerusAlert = "Desktop Alert";
         private const string ContactFormFileName = "\\ContactFormValues.json";
 
         public static GaldedorConfigurations galdedorConfigurations = ReadSettingsFile() ?? new GaldedorConfigurations();

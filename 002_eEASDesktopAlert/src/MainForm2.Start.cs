@@ -257,13 +257,18 @@ public sealed partial class MainForm2
     }
 
     /// <summary>
-    /// Sends the alert of panic button 1, 2 or 3 to the server; a failure is logged, so a panic
-    /// from the start arguments never stops the start.
+    /// Opens the form of panic button 1, 2 or 3 where the settings name one, else sends its alert
+    /// to the server; a failure is logged, so a panic from the start arguments never stops the
+    /// start.
     /// </summary>
     private void panicX(int pButton)
     {
         try
         {
+            if (OpenPanicForm(pButton))
+            {
+                return;
+            }
             bool sent = new PanicButtonClient(this).TriggerAlert(panicButtonManager.PresetAlert(pButton));
             logger.Info("Panic button " + pButton + (sent ? " sent its alert" : " is disabled"));
         }

@@ -302,6 +302,7 @@ public sealed partial class MainForm2 : Form
             CreateEventHandlerForMessageTracking(_MessageMonitorCS);
 
             // The panic button manager is created whether or not the tray icon is shown.
+            panicButton = CreatePanicButton();
             panicButtonManager = new CalmeTix.PanicButtonManager(panicButton);
             if (_ShowSystemTrayIcon)
             {

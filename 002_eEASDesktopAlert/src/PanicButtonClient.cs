@@ -22,7 +22,7 @@ sealed class PanicButtonClient
         // The stored API hash is decrypted here, so the settings file never holds it in plain
         // form.
         RestClient = new GaldedorRestClient(
-            Settings1.Default.GaldedorServerHostname,
+            Galdedor.DesktopUI.FormCommonCode.buildURL(Settings1.Default.GaldedorServerHostname, Settings1.Default.GaldedorServerPort, Settings1.Default.GaldedorServerForceHttps, string.Empty),
             Settings1.Default.PanicButtonApiUsername,
             AES_EncryptionDecryption.decrypt(Settings1.Default.PanicButtonApiHash),
             Settings1.Default.PanicButtonTimeoutMillis

@@ -244,6 +244,54 @@ namespace eEASDesktopAlert
         }
 
         [ApplicationScopedSetting]
+        public string PanicButton2PresetAlert
+        {
+            get { return (string)this["PanicButton2PresetAlert"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public string PanicButton3PresetAlert
+        {
+            get { return (string)this["PanicButton3PresetAlert"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public bool PanicButtonHotKeyEnabled
+        {
+            get { return (bool)this["PanicButtonHotKeyEnabled"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public bool PanicButton2HotKeyEnabled
+        {
+            get { return (bool)this["PanicButton2HotKeyEnabled"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public bool PanicButton3HotKeyEnabled
+        {
+            get { return (bool)this["PanicButton3HotKeyEnabled"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public string PanicButtonDefaultHotKey
+        {
+            get { return (string)this["PanicButtonDefaultHotKey"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public string PanicButton2DefaultHotKey
+        {
+            get { return (string)this["PanicButton2DefaultHotKey"]; }
+        }
+
+        [ApplicationScopedSetting]
+        public string PanicButton3DefaultHotKey
+        {
+            get { return (string)this["PanicButton3DefaultHotKey"]; }
+        }
+
+        [ApplicationScopedSetting]
         public string PanicButtonApiUsername
         {
             get { return (string)this["PanicButtonApiUsername"]; }

@@ -24,15 +24,6 @@ public sealed partial class MainForm2
     private DateTime _NextPoll = DateTime.MinValue;
 
     /// <summary>
-    /// The window hides once Application.Run has shown it: the client lives in the tray.
-    /// </summary>
-    protected override void OnShown(EventArgs e)
-    {
-        base.OnShown(e);
-        Hide();
-    }
-
-    /// <summary>
     /// Builds the window and its tray menu, then writes every setting to the log.
     /// </summary>
     private void InitializeandEcho()
@@ -124,6 +115,7 @@ public sealed partial class MainForm2
 
     private void MessageTracking_DoWork(object sender, DoWorkEventArgs e)
     {
+        PrepareForPoll();
         e.Result = _MessageMonitorCS.getActiveMessagePropertyObject(new List<string>(), _AppDataDirectory);
     }
 
@@ -150,6 +142,7 @@ public sealed partial class MainForm2
         if (e.Result != null)
         {
             _ActiveMessageProps = (JavaProperties)e.Result;
+            ShowActiveAlert(_ActiveMessageProps);
         }
     }
 

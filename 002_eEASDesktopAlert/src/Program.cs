@@ -69,7 +69,11 @@ static partial class Program
             {
                 try
                 {
-                    Application.Run(new MainForm2(args));
+                    // The client's window is never shown: it stays out of the open forms, which a
+                    // dismissed alert window closes. The tray menu's Exit ends the loop.
+                    MainForm2 mainForm = new MainForm2(args);
+                    Application.Run();
+                    GC.KeepAlive(mainForm);
                 }
                 catch (Exception e)
                 {

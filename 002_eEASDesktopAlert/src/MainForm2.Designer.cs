@@ -62,12 +62,14 @@ public sealed partial class MainForm2
         this.ToggleShowAlertWindow.CheckOnClick = true;
         this.ToggleShowAlertWindow.Checked = true;
         this.ToggleShowAlertWindow.Text = "Show Alert Window";
+        this.ToggleShowAlertWindow.Click += new System.EventHandler(this.ToggleShowAlertWindow_Click);
         // 
         // ToggleMuteSound
         // 
         this.ToggleMuteSound.Name = "ToggleMuteSound";
         this.ToggleMuteSound.CheckOnClick = true;
         this.ToggleMuteSound.Text = "Mute Sound";
+        this.ToggleMuteSound.Click += new System.EventHandler(this.ToggleMuteSound_Click);
         // 
         // toolStripSeparator2
         // 
@@ -77,11 +79,13 @@ public sealed partial class MainForm2
         // 
         this.ShowLastAlertToolStripMenuItem.Name = "ShowLastAlertToolStripMenuItem";
         this.ShowLastAlertToolStripMenuItem.Text = "Show Last Alert";
+        this.ShowLastAlertToolStripMenuItem.Click += new System.EventHandler(this.ShowLastAlert_Click);
         // 
         // ShowAlertHistoryToolStripMenuItem
         // 
         this.ShowAlertHistoryToolStripMenuItem.Name = "ShowAlertHistoryToolStripMenuItem";
         this.ShowAlertHistoryToolStripMenuItem.Text = "Alert History";
+        this.ShowAlertHistoryToolStripMenuItem.Click += new System.EventHandler(this.ShowAlertHistory_Click);
         // 
         // toolStripSeparator1
         // 
@@ -91,17 +95,20 @@ public sealed partial class MainForm2
         // 
         this.OpenLogFileToolStripMenuItem.Name = "OpenLogFileToolStripMenuItem";
         this.OpenLogFileToolStripMenuItem.Text = "Open Log File";
+        this.OpenLogFileToolStripMenuItem.Click += new System.EventHandler(this.OpenLogFile_Click);
         // 
         // ShowAboutWindowToolStripMenuItem
         // 
         this.ShowAboutWindowToolStripMenuItem.Name = "ShowAboutWindowToolStripMenuItem";
         this.ShowAboutWindowToolStripMenuItem.Text = "About";
+        this.ShowAboutWindowToolStripMenuItem.Click += new System.EventHandler(this.ShowAboutWindow_Click);
         // 
         // ToggleRunOnStartupToolStripMenuItem
         // 
         this.ToggleRunOnStartupToolStripMenuItem.Name = "ToggleRunOnStartupToolStripMenuItem";
         this.ToggleRunOnStartupToolStripMenuItem.CheckOnClick = true;
         this.ToggleRunOnStartupToolStripMenuItem.Text = "Run On Startup";
+        this.ToggleRunOnStartupToolStripMenuItem.Click += new System.EventHandler(this.ToggleRunOnStartup_Click);
         // 
         // toolStripSeparatorRegistrationInfo
         // 
@@ -111,28 +118,33 @@ public sealed partial class MainForm2
         // 
         this.RegistrationInfoToolStripMenuItem.Name = "RegistrationInfoToolStripMenuItem";
         this.RegistrationInfoToolStripMenuItem.Text = "Registration Info";
+        this.RegistrationInfoToolStripMenuItem.Click += new System.EventHandler(this.RegistrationInfo_Click);
         // 
         // RegistrationInfo2ToolStripMenuItem
         // 
         this.RegistrationInfo2ToolStripMenuItem.Name = "RegistrationInfo2ToolStripMenuItem";
         this.RegistrationInfo2ToolStripMenuItem.Text = "Register";
+        this.RegistrationInfo2ToolStripMenuItem.Click += new System.EventHandler(this.ManualRegistrationInfo_Click);
         // 
         // ManualRegistrationInfoToolStripMenuItem
         // 
         this.ManualRegistrationInfoToolStripMenuItem.Name = "ManualRegistrationInfoToolStripMenuItem";
         this.ManualRegistrationInfoToolStripMenuItem.Text = "Manual Registration";
+        this.ManualRegistrationInfoToolStripMenuItem.Click += new System.EventHandler(this.ManualRegistrationInfo_Click);
         this.ManualRegistrationInfoToolStripMenuItem.Visible = false;
         // 
         // ResetScreenSaverToolStripMenuItem
         // 
         this.ResetScreenSaverToolStripMenuItem.Name = "ResetScreenSaverToolStripMenuItem";
         this.ResetScreenSaverToolStripMenuItem.Text = "Reset Screen Saver";
+        this.ResetScreenSaverToolStripMenuItem.Click += new System.EventHandler(this.ResetScreenSaver_Click);
         // 
         // ResonateModeOnToolStripMenuItem
         // 
         this.ResonateModeOnToolStripMenuItem.Name = "ResonateModeOnToolStripMenuItem";
         this.ResonateModeOnToolStripMenuItem.CheckOnClick = true;
         this.ResonateModeOnToolStripMenuItem.Text = "Resonate Mode On";
+        this.ResonateModeOnToolStripMenuItem.Click += new System.EventHandler(this.ResonateModeOn_Click);
         // 
         // toolStripSeparator3
         // 
@@ -142,6 +154,7 @@ public sealed partial class MainForm2
         // 
         this.ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
         this.ExitToolStripMenuItem.Text = "Exit";
+        this.ExitToolStripMenuItem.Click += new System.EventHandler(this.Exit_Click);
         // 
         // label1
         // 

@@ -207,4 +207,28 @@ public class MenuTests : IDisposable
             Assert.Equal("Fire drill", key(GaldedorDesktopUI.GaldedorUIRegistrySettings.SubKeyPath).GetValue(GaldedorDesktopUI.GaldedorUIRegistrySettings.Values.record_message));
         }
     }
+
+    [Fact]
+    public void TheHistorysTimesReadAsHowLongAgoWithinAMonth()
+    {
+        Assert.Equal("just now", TimeAgo.FormatTimeAgo(DateTime.Now.AddSeconds(-30)));
+        Assert.Equal("1 minute ago", TimeAgo.FormatTimeAgo(DateTime.Now.AddSeconds(-90)));
+        Assert.Equal("2 minutes ago", TimeAgo.FormatTimeAgo(DateTime.Now.AddSeconds(-150)));
+        Assert.Equal("2 hours ago", TimeAgo.FormatTimeAgo(DateTime.Now.AddSeconds(-10000)));
+        Assert.Equal("yesterday", TimeAgo.FormatTimeAgo(DateTime.Now.AddHours(-36)));
+        Assert.Equal("2 weeks ago", TimeAgo.FormatTimeAgo(DateTime.Now.AddDays(-8)));
+        Assert.Null(TimeAgo.FormatTimeAgo(DateTime.Now.AddDays(-31)));
+        Assert.Null(TimeAgo.FormatTimeAgo(DateTime.Now.AddDays(2)));
+    }
+
+    [Fact]
+    public void ADeviceIdIsFourHexDigitsAndValidFrom300()
+    {
+        Assert.Equal("012C", AAPIdUtil.ConvertIdToHex(300));
+        Assert.Equal(300, AAPIdUtil.ConvertIdToInt("012C"));
+        Assert.Equal(0, AAPIdUtil.ConvertIdToInt("not hex"));
+        Assert.False(AAPIdUtil.IsValid(299));
+        Assert.True(AAPIdUtil.IsValid("FFFF"));
+        Assert.False(AAPIdUtil.IsValid(65536));
+    }
 }

@@ -11,7 +11,7 @@ using Xunit;
 
 public class PanicTests : IDisposable
 {
-    private readonly LocalServer server = new LocalServer((request, body) => "");
+    private readonly LocalServer server = new LocalServer((request, body) => "[]");
 
     public PanicTests()
     {

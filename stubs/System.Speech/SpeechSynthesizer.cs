@@ -17,6 +17,7 @@ namespace System.Speech.Synthesis
         private const int MillisecondsPerWord = 300;
 
         private CancellationTokenSource cancellation = new CancellationTokenSource();
+        private int speaking;
 
         public event EventHandler<SpeakCompletedEventArgs> SpeakCompleted;
 
@@ -34,21 +35,29 @@ namespace System.Speech.Synthesis
             CancellationToken token = cancellation.Token;
             SynchronizationContext context = SynchronizationContext.Current;
             int duration = promptBuilder.WordCount * MillisecondsPerWord + promptBuilder.BreakMilliseconds;
+            Interlocked.Increment(ref speaking);
             Task.Delay(duration, token).ContinueWith(delay =>
             {
-                SpeakCompletedEventArgs args = new SpeakCompletedEventArgs(delay.IsCanceled);
+                Interlocked.Decrement(ref speaking);
+                SpeakCompletedEventArgs args = new SpeakCompletedEventArgs(false);
                 if (context != null)
                     context.Post(state => OnSpeakCompleted(args), null);
                 else
                     OnSpeakCompleted(args);
-            });
+            }, TaskContinuationOptions.OnlyOnRanToCompletion);
         }
 
+        /// <summary>
+        /// Stops every prompt; each one's SpeakCompleted (cancelled) is raised here, on the caller's
+        /// thread, so no other thread has to reach the caller's windows.
+        /// </summary>
         public void SpeakAsyncCancelAll()
         {
             CancellationTokenSource running = cancellation;
             cancellation = new CancellationTokenSource();
             running.Cancel();
+            for (int stopped = Interlocked.Exchange(ref speaking, 0); stopped > 0; stopped--)
+                OnSpeakCompleted(new SpeakCompletedEventArgs(true));
         }
 
         private void OnSpeakCompleted(SpeakCompletedEventArgs args)

@@ -62,8 +62,8 @@ public class ControlTests
 
         Assert.True(notifier.Visible);
         Assert.Equal(new System.Drawing.Size(350, 100), notifier.Size);
-        Assert.True(MessageDataGridTests.PumpUntil(() => notifier.Top == bottom - notifier.Height));
-        Assert.True(MessageDataGridTests.PumpUntil(() => !notifier.Visible));
+        Assert.True(Pump.Until(() => notifier.Top == bottom - notifier.Height, 10000));
+        Assert.True(Pump.Until(() => !notifier.Visible, 10000));
         Assert.Equal(bottom, notifier.Top);
     }
 }

@@ -16,17 +16,6 @@ public class MessageDataGridTests
     /// <summary>
     /// Pumps WinForms messages until the condition holds or ten seconds pass.
     /// </summary>
-    public static bool PumpUntil(Func<bool> pCondition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!pCondition() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        return pCondition();
-    }
-
     [Fact]
     public void GridFillsFromTheServiceAndCancelsARow()
     {
@@ -63,7 +52,7 @@ public class MessageDataGridTests
             DataGridView view = (DataGridView)grid.Controls[0];
             grid.start();
 
-            Assert.True(PumpUntil(() => view.RowCount == 2 && "9".Equals(view["ID", 1].Value?.ToString())));
+            Assert.True(Pump.Until(() => view.RowCount == 2 && "9".Equals(view["ID", 1].Value?.ToString()), 10000));
             Assert.Equal("Drill 7", view["MessageName", 0].Value);
             Assert.Equal("Fire drill", view["MessageText", 0].Value);
             Assert.Equal("Weekly", view["ScheduleType", 0].Value);
@@ -81,7 +70,7 @@ public class MessageDataGridTests
             closer.Stop();
 
             Assert.Contains(server.Requests, r => r.Contains("deleteScheduledGaldedorMessage") && r.Contains(">7</arg0>"));
-            Assert.True(PumpUntil(() => view.RowCount == 1 && "9".Equals(view["ID", 0].Value?.ToString())));
+            Assert.True(Pump.Until(() => view.RowCount == 1 && "9".Equals(view["ID", 0].Value?.ToString()), 10000));
             grid.stop();
         }
         SynchronizationContext.SetSynchronizationContext(previous);

@@ -40,7 +40,7 @@ public class AlertWindowTests
         Ticker.TickerItem item = Assert.Single(ticker.TickerItems);
         Assert.Equal("Road closed, see http://roads.example/closures", item.Title);
         Assert.Equal(new Uri("http://roads.example/closures"), item.Link);
-        Assert.True(Ui.PumpUntil(() => ticker.TimerScrollEnabled));
+        Assert.True(Pump.Until(() => ticker.TimerScrollEnabled, 5000));
 
         Ui.Press(ticker, Keys.Escape);
         Assert.True(ticker.IsDisposed);
@@ -71,7 +71,7 @@ public class AlertWindowTests
             props["TestAudioFileToSpeak"] = server.Url + "/audio/drill.wav";
             props["PodiumRoomAudioDevice"] = "80";
             FormAlertHistory.FormInfoMessagingAlert(props, false, 0, true, 0, 0, "Escape", true, false);
-            Assert.True(Ui.PumpUntil(() => server.Requests.Any(r => r.StartsWith("/audio/drill.wav"))));
+            Assert.True(Pump.Until(() => server.Requests.Any(r => r.StartsWith("/audio/drill.wav")), 5000));
             Assert.NotEqual(SaverHelper.NoDefaultPlaybackDevice, SaverHelper.GetDefaultPlaybackDeviceVolume());
             object audio = Ui.Get(typeof(FormAlertHistory), "audioHelper");
             string file = (string)Ui.Get(audio, "FilePath");
@@ -93,7 +93,7 @@ public class AlertWindowTests
         bool dismissed = false;
         form.Dismissed += (sender, e) => dismissed = true;
         form.Show();
-        Assert.True(Ui.PumpUntil(() => ((PictureBox)Ui.Get(form, "picIndicator")).Image != null));
+        Assert.True(Pump.Until(() => ((PictureBox)Ui.Get(form, "picIndicator")).Image != null, 5000));
         Assert.Equal("Acknowledge", ((Button)Ui.Get(form, "btn_Dismiss")).Text);
         Assert.Equal(Color.Lime.ToArgb(), ((Button)Ui.Get(form, "btn_Dismiss")).BackColor.ToArgb());
         Assert.Equal("Received at : " + new DateTime(2023, 11, 14, 22, 13, 20, DateTimeKind.Utc).ToLocalTime(), ((RichTextBox)Ui.Get(form, "rtTimeStamp")).Text);

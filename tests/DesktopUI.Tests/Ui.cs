@@ -30,20 +30,6 @@ static class Ui
         return Application.OpenForms.OfType<T>().Last();
     }
 
-    /// <summary>
-    /// Runs the message loop until the condition holds or the time is up.
-    /// </summary>
-    public static bool PumpUntil(Func<bool> condition, int milliseconds = 5000)
-    {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!condition() && watch.ElapsedMilliseconds < milliseconds)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
-        }
-        return condition();
-    }
-
     public static object Get(object owner, string name)
     {
         Type type = owner as Type ?? owner.GetType();

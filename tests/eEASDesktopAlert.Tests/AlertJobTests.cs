@@ -45,17 +45,6 @@ public class AlertJobTests : IDisposable
         server.Dispose();
     }
 
-    private static bool PumpUntil(Func<bool> pCondition)
-    {
-        DateTime end = DateTime.Now.AddSeconds(40);
-        while (!pCondition() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
-        }
-        return pCondition();
-    }
-
     /// <summary>
     /// The client as it starts, its monitor given the version the test runner (no entry assembly)
     /// lacks and, from its first poll on, the server's polling interval.
@@ -79,16 +68,16 @@ public class AlertJobTests : IDisposable
     {
         using (MainForm2 form = StartClient())
         {
-            Assert.True(PumpUntil(() => PopUp() != null));
+            Assert.True(Pump.Until(() => PopUp() != null, 40000));
             Assert.Equal("Fire drill", PopUp().PlainText);
             Assert.Contains(server.Requests, r => r.Contains("deviceId=42") && r.Contains("displayingId=-1"));
 
             typeof(FormInfoMessaging).GetMethod("OnDismissed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PopUp(), new object[] { EventArgs.Empty });
 
-            Assert.True(PumpUntil(() => acknowledged == "7"));
+            Assert.True(Pump.Until(() => acknowledged == "7", 40000));
             // the alert, still served, is not shown again
             int polls = server.Requests.Count;
-            Assert.True(PumpUntil(() => server.Requests.Count > polls + 1));
+            Assert.True(Pump.Until(() => server.Requests.Count > polls + 1, 40000));
             Assert.Null(PopUp());
         }
     }
@@ -99,7 +88,7 @@ public class AlertJobTests : IDisposable
         Settings1.Default["ScreenSaverEnabled"] = true;
         using (MainForm2 form = StartClient())
         {
-            Assert.True(PumpUntil(() => PopUp() != null));
+            Assert.True(Pump.Until(() => PopUp() != null, 40000));
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(GaldedorUIRegistrySettings.SubKeyPath, true))
             {
                 Assert.Equal("Evacuation", key.GetValue(GaldedorUIRegistrySettings.Values.alert_level));
@@ -110,7 +99,7 @@ public class AlertJobTests : IDisposable
                 // as the window's Acknowledge button does
                 key.SetValue(GaldedorUIRegistrySettings.Values.ok_button_value, key.GetValue(GaldedorUIRegistrySettings.Values.ok_button_click_url));
             }
-            Assert.True(PumpUntil(() => acknowledged == "7"));
+            Assert.True(Pump.Until(() => acknowledged == "7", 40000));
         }
     }
 

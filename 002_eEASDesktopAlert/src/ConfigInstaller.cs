@@ -63,8 +63,8 @@ public sealed class ConfigInstaller : Installer
       MessageBox.Show(StringTable.ov(2132122539) + text5 + StringTable.ov(2132125873));
       try
       {
-        // Only reads and displays the target executable's sections; the values written later go to
-        // a different configuration.
+        // Reads and displays the target executable's sections; the values written later go to
+        // the same configuration, opened again before they are applied.
         Configuration configuration = ConfigurationManager.OpenExeConfiguration(text6);
         MessageBox.Show(StringTable.ov(2132122188) + configuration.Sections.Count);
         string hasFileLabel = StringTable.ov(2132122234);
@@ -106,8 +106,9 @@ public sealed class ConfigInstaller : Installer
           text = StringTable.ov(2132122263);
         }
         MessageBox.Show(text);
-        // This reopens the installer process's own exe config, which is the one changed and saved
-        // below.
+        // This reopens the installer process's own exe config, which the listing and the manual
+        // update below work on; the target executable's config is opened again before the
+        // installer parameters are applied and saved.
         configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
         MessageBox.Show(StringTable.ov(2132122188) + configuration.Sections.Count);
         string hasFileLabel2 = StringTable.ov(2132122234);
@@ -158,6 +159,7 @@ public sealed class ConfigInstaller : Installer
         {
           MessageBox.Show(StringTable.ov(2132122931));
         }
+        configuration = ConfigurationManager.OpenExeConfiguration(text6);
         // Each key is looked up in the installer parameters under its upper-cased name.
         ApplySetting(configuration, StringTable.ov(2132122897));
         ApplySetting(configuration, StringTable.ov(2132123090));

@@ -69,11 +69,11 @@ public sealed class HotKeyParser
   {
     try
     {
-      Check(Parse(StringTable.ov(2132121613)).Matches(HotKeyModifiers.Control, Keys.F10), StringTable.ov(2132121613));
-      Check(Parse(StringTable.ov(2132121650)).Matches(HotKeyModifiers.Control, Keys.A), StringTable.ov(2132121650));
-      Check(Parse(StringTable.ov(2132121633)).Matches(HotKeyModifiers.Alt | HotKeyModifiers.Control, Keys.F10), StringTable.ov(2132121633));
-      Check(Parse(StringTable.ov(2132121810)).Matches(HotKeyModifiers.Control | HotKeyModifiers.Shift, Keys.F10), StringTable.ov(2132121810));
-      Check(Parse(StringTable.ov(2132121801)).Matches(HotKeyModifiers.Control, Keys.D1), StringTable.ov(2132121801));
+      Check(Parse(StringTable.ov(2132121613)).Matches(HotKeyModifiers.Control | HotKeyModifiers.Shift, Keys.F10), StringTable.ov(2132121613));
+      Check(Parse(StringTable.ov(2132121650)).Matches(HotKeyModifiers.Control | HotKeyModifiers.Alt, Keys.A), StringTable.ov(2132121650));
+      Check(Parse(StringTable.ov(2132121633)).Matches(HotKeyModifiers.Win | HotKeyModifiers.Shift, Keys.F10), StringTable.ov(2132121633));
+      Check(Parse(StringTable.ov(2132121810)).Matches(HotKeyModifiers.Win | HotKeyModifiers.Control, Keys.F10), StringTable.ov(2132121810));
+      Check(Parse(StringTable.ov(2132121801)).Matches(HotKeyModifiers.Control | HotKeyModifiers.Alt, Keys.D1), StringTable.ov(2132121801));
     }
     catch (Exception)
     {

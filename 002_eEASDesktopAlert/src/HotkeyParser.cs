@@ -72,11 +72,11 @@ public sealed class HotkeyParser
     {
         try
         {
-            Assert(ParseHotkey("CONTROL+SHIFT+F10").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL, Keys.F10), "CONTROL+SHIFT+F10");
-            Assert(ParseHotkey("CONTROL+ALT+A").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL, Keys.A), "CONTROL+ALT+A");
-            Assert(ParseHotkey("WIN+SHIFT+F10").Matches(HotKeyRegistrar.HotkeyModifiers.ALT | HotKeyRegistrar.HotkeyModifiers.CONTROL, Keys.F10), "WIN+SHIFT+F10");
-            Assert(ParseHotkey("WIN+CONTROL+F10").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL | HotKeyRegistrar.HotkeyModifiers.SHIFT, Keys.F10), "WIN+CONTROL+F10");
-            Assert(ParseHotkey("CONTROL+ALT+D1").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL, Keys.D1), "CONTROL+ALT+D1");
+            Assert(ParseHotkey("CONTROL+SHIFT+F10").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL | HotKeyRegistrar.HotkeyModifiers.SHIFT, Keys.F10), "CONTROL+SHIFT+F10");
+            Assert(ParseHotkey("CONTROL+ALT+A").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL | HotKeyRegistrar.HotkeyModifiers.ALT, Keys.A), "CONTROL+ALT+A");
+            Assert(ParseHotkey("WIN+SHIFT+F10").Matches(HotKeyRegistrar.HotkeyModifiers.WIN | HotKeyRegistrar.HotkeyModifiers.SHIFT, Keys.F10), "WIN+SHIFT+F10");
+            Assert(ParseHotkey("WIN+CONTROL+F10").Matches(HotKeyRegistrar.HotkeyModifiers.WIN | HotKeyRegistrar.HotkeyModifiers.CONTROL, Keys.F10), "WIN+CONTROL+F10");
+            Assert(ParseHotkey("CONTROL+ALT+D1").Matches(HotKeyRegistrar.HotkeyModifiers.CONTROL | HotKeyRegistrar.HotkeyModifiers.ALT, Keys.D1), "CONTROL+ALT+D1");
         }
         catch (Exception)
         {

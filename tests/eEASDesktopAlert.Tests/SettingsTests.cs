@@ -45,4 +45,10 @@ public class SettingsTests
         Assert.Equal(Keys.F10, keys.key);
         Assert.ThrowsAny<System.Exception>(() => new HotKeyRegistrar().Register("CONTROL+NOKEY"));
     }
+
+    [Fact]
+    public void TheHotkeySelfTestPassesOnTheParsersOwnBindings()
+    {
+        Assert.True(HotkeyParser.ValidateHotkeys());
+    }
 }

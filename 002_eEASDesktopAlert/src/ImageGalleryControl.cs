@@ -32,6 +32,7 @@ public sealed class ImageGalleryControl : UserControl
     /// is looked up here.
     /// </summary>
     private List<string> m_Files = new List<string>();
+    private bool m_imageSelectedHandlerAdded;
 
     public ImageGalleryControl()
     {
@@ -103,6 +104,7 @@ public sealed class ImageGalleryControl : UserControl
     public ImageList LoadImagesFromFolder(string path)
     {
         ImageList il = new ImageList();
+        m_Files.Clear();
 
         // Any file that fails to load as an image is skipped before its name is recorded, which
         // keeps the name list aligned with the image list.
@@ -110,7 +112,11 @@ public sealed class ImageGalleryControl : UserControl
         {
             try
             {
-                Image imageFile = Image.FromFile(f);
+                Image imageFile;
+                using (Image loaded = Image.FromFile(f))
+                {
+                    imageFile = new Bitmap(loaded);
+                }
                 imageFile.Tag = Path.GetFileName(f);
                 il.Images.Add(imageFile);
                 m_Files.Add(Path.GetFileName(f));
@@ -138,7 +144,11 @@ public sealed class ImageGalleryControl : UserControl
         GetImageList().ImageSize = new Size(image_size, image_size);
 
         imageListView.SetImageGrid(GetImageList(), 8,8,16,12);
-        imageListView.AddImageSelectedHandler(new ImageListProvider(imageListView_FileNameClicked));
+        if (!m_imageSelectedHandlerAdded)
+        {
+            imageListView.AddImageSelectedHandler(new ImageListProvider(imageListView_FileNameClicked));
+            m_imageSelectedHandlerAdded = true;
+        }
         return GetImageList();
     }
 
@@ -157,9 +167,20 @@ public sealed class ImageGalleryControl : UserControl
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && components != null)
+        if (disposing)
         {
-            components.Dispose();
+            if (components != null)
+            {
+                components.Dispose();
+            }
+            if (imageListView != null)
+            {
+                imageListView.Dispose();
+            }
+            if (m_imageList != null)
+            {
+                m_imageList.Dispose();
+            }
         }
         base.Dispose(disposing);
     }

@@ -120,6 +120,7 @@ public sealed class ImagePickerControl : UserControl
     // Images are shown as squares of Size by Size pixels.
     this.GetImageList().ImageSize = new Size(Size, Size);
     this.thumbnailProcessor.SetImageGrid(this.GetImageList(), 8, 8, 16, 12);
+    this.thumbnailProcessor.RemoveImageSelectedHandler(new ImageListProvider(this.OnImageSelected));
     this.thumbnailProcessor.AddImageSelectedHandler(new ImageListProvider(this.OnImageSelected));
     return this.GetImageList();
   }
@@ -142,6 +143,14 @@ public sealed class ImagePickerControl : UserControl
     if (disposing && container != null)
     {
       container.Dispose();
+    }
+    if (disposing)
+    {
+      thumbnailProcessor.Dispose();
+      if (imageListAudio != null)
+      {
+        imageListAudio.Dispose();
+      }
     }
     base.Dispose(disposing);
   }

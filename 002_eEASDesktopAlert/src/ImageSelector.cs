@@ -85,6 +85,7 @@ public sealed class ImageSelector : UserControl
     public ImageList LoadImages(string directory)
     {
         ImageList images = new ImageList();
+        this.fileNames.Clear();
         foreach (string file in Directory.GetFiles(directory))
         {
             try
@@ -101,8 +102,7 @@ public sealed class ImageSelector : UserControl
         return images;
     }
     /// <summary>
-    /// Colours and drag must be set before SetImageGrid so the grid is built with them; call once per
-    /// control, since each call loads the directory again and adds another selection handler.
+    /// Colours and drag must be set before SetImageGrid so the grid is built with them.
     /// </summary>
     public ImageList BuildImageList(string directory, int imageSize)
     {
@@ -115,6 +115,7 @@ public sealed class ImageSelector : UserControl
         this.SetImageList(this.LoadImages(directory));
         this.GetImageList().ImageSize = new Size(imageSize, imageSize);
         this.popup.SetImageGrid(this.GetImageList(), 8, 8, 16, 12);
+        this.popup.RemoveImageSelectedHandler(new ImageListProvider(this.OnItemSelected));
         this.popup.AddImageSelectedHandler(new ImageListProvider(this.OnItemSelected));
         return this.GetImageList();
     }
@@ -139,6 +140,11 @@ public sealed class ImageSelector : UserControl
             if (this.components != null)
             {
                 this.components.Dispose();
+            }
+            this.popup.Dispose();
+            if (this.imageList != null)
+            {
+                this.imageList.Dispose();
             }
         }
         base.Dispose(disposing);

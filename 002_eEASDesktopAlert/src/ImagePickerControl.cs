@@ -90,15 +90,19 @@ public sealed class ImagePickerControl : UserControl
   public ImageList LoadImageFolder(string audioPath)
   {
     var images = new ImageList();
+    audioNames.Clear();
     foreach (string f in Directory.GetFiles(audioPath))
     {
       try
       {
-        Image image = Image.FromFile(f);
+        Image image;
+        using (Image loaded = Image.FromFile(f))
+        {
+          image = new Bitmap(loaded);
+        }
         image.Tag = Path.GetFileName(f);
         images.Images.Add(image);
-        // audioNames is never cleared, so loading a second folder appends after the first folder's
-        // names.
+        // audioNames is cleared before the loop, so it holds only this folder's names.
         audioNames.Add(Path.GetFileName(f));
       }
       catch

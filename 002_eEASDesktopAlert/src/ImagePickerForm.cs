@@ -107,17 +107,23 @@ public sealed class ImagePickerForm : Form
         this.Width = canvasWidth;
         this.Height = canvasHeight;
 
+        if (gridBitmap != null)
+            gridBitmap.Dispose();
         gridBitmap = new Bitmap(canvasWidth, canvasHeight);
         Graphics g = Graphics.FromImage(gridBitmap);
-        g.FillRectangle(new SolidBrush(backgroundColor), 0, 0, canvasWidth, canvasHeight);
+        using (SolidBrush bgBrush = new SolidBrush(backgroundColor))
+            g.FillRectangle(bgBrush, 0, 0, canvasWidth, canvasHeight);
 
-        for (int x = 0; x < columnCount; x++)
-            g.DrawLine(new Pen(verticalLineColor), x * cellWidth, 0, x * cellWidth, canvasHeight - 1);
+        using (Pen vPen = new Pen(verticalLineColor))
+            for (int x = 0; x < columnCount; x++)
+                g.DrawLine(vPen, x * cellWidth, 0, x * cellWidth, canvasHeight - 1);
 
-        for (int y = 0; y < rowCount; y++)
-            g.DrawLine(new Pen(horizontalLineColor), 0, y * cellHeight, canvasWidth - 1, y * cellHeight);
+        using (Pen hPen = new Pen(horizontalLineColor))
+            for (int y = 0; y < rowCount; y++)
+                g.DrawLine(hPen, 0, y * cellHeight, canvasWidth - 1, y * cellHeight);
 
-        g.DrawRectangle(new Pen(borderColor), 0, 0, canvasWidth - 1, canvasHeight - 1);
+        using (Pen bPen = new Pen(borderColor))
+            g.DrawRectangle(bPen, 0, 0, canvasWidth - 1, canvasHeight - 1);
 
         // Images fill cells row by row at index row * columnCount + col, offset by half the border
         // to centre them; cells past Images.Count stay empty, and images past the grid are never
@@ -131,6 +137,7 @@ public sealed class ImagePickerForm : Form
                         il.ImageSize.Width,
                         il.ImageSize.Height,
                         row * columnCount + col);
+        g.Dispose();
         return true;
     }
 
@@ -242,9 +249,10 @@ public sealed class ImagePickerForm : Form
 
             // The cell comes from integer division, e.g. X = 45 with 20-pixel cells gives column
             // 2; repainting only when the cell changes avoids a redraw on every mouse move.
-            if (e.X / cellWidth != selectedColumn || e.Y / cellHeight != selectedRow)
+            int col = Math.Min(e.X / cellWidth, columnCount - 1);
+            if (col != selectedColumn || e.Y / cellHeight != selectedRow)
             {
-                selectedColumn = e.X / cellWidth;
+                selectedColumn = col;
                 selectedRow = e.Y / cellHeight;
                 this.Invalidate();
             }
@@ -295,7 +303,8 @@ public sealed class ImagePickerForm : Form
             if (selectedRow * columnCount + selectedColumn < imageList.Images.Count)
             {
                 // The fill is inset by one pixel so the grid lines around the cell stay visible.
-                tmpG.FillRectangle(new SolidBrush(selectionColor),
+                using (SolidBrush selBrush = new SolidBrush(selectionColor))
+                    tmpG.FillRectangle(selBrush,
                     selectedColumn * cellWidth + 1,
                     selectedRow * cellHeight + 1,
                     cellWidth - 1,
@@ -316,7 +325,8 @@ public sealed class ImagePickerForm : Form
                         imageList.ImageSize.Height,
                         selectedRow * columnCount + selectedColumn);
 
-                tmpG.DrawRectangle(new Pen(borderColor),
+                using (Pen selPen = new Pen(borderColor))
+                    tmpG.DrawRectangle(selPen,
                     selectedColumn * cellWidth,
                     selectedRow * cellHeight,
                     cellWidth,
@@ -324,5 +334,7 @@ public sealed class ImagePickerForm : Form
             }
 
         g.DrawImage(offscreen, 0, 0);
+        tmpG.Dispose();
+        offscreen.Dispose();
     }
 }

@@ -90,7 +90,11 @@ public sealed class ImageSelector : UserControl
         {
             try
             {
-                Image image = Image.FromFile(file);
+                Image image;
+                using (Image loaded = Image.FromFile(file))
+                {
+                    image = new Bitmap(loaded);
+                }
                 image.Tag = System.IO.Path.GetFileName(file);
                 images.Images.Add(image);
                 this.fileNames.Add(System.IO.Path.GetFileName(file));

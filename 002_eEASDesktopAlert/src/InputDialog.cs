@@ -71,6 +71,7 @@ public sealed class InputDialog : Form
         Font font = dialog.promptLabel.Font;
         Rectangle rectangle = dialog.ClientRectangle;
         Size size = graphics.MeasureString(text, font, rectangle.Width - 20).ToSize();
+        graphics.Dispose();
         // Four pixels of slack are added only when the text wraps past the label's height, to keep
         // the last line from being clipped.
         if (size.Height > dialog.promptLabel.Height)
@@ -99,7 +100,7 @@ public sealed class InputDialog : Form
             Size clientSize = dialog.ClientSize;
             int width2 = clientSize.Width;
             clientSize = dialog.ClientSize;
-            shrunk.ClientSize = new Size(width2, clientSize.Height - (dialog.promptLabel.Top + dialog.promptLabel.Height + margin - dialog.inputBox.Top));
+            shrunk.ClientSize = new Size(width2, clientSize.Height + (dialog.promptLabel.Top + dialog.promptLabel.Height + margin - dialog.inputBox.Top));
         }
         value = string.Empty;
         DialogResult dialogResult = DialogResult.None;

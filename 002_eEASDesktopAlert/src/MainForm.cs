@@ -744,10 +744,10 @@ public sealed partial class MainForm : Form
         // Text starts after the icon, at 25 plus one item height, and 10 pixels down, which fits
         // the fixed 48-pixel panic items.
         Rectangle layoutRectangle = new Rectangle(e.Item.ContentRectangle.Left + 25 + e.Item.Bounds.Height, e.Item.ContentRectangle.Top + 10, e.TextRectangle.Width, e.TextRectangle.Height);
-        // The font and brush made here are not disposed, so every repaint allocates new GDI
-        // objects.
-        Font font = new Font(e.TextFont.Name, 12f, FontStyle.Regular);
-        e.Graphics.DrawString(e.Text, font, (Brush) new SolidBrush(e.TextColor), (RectangleF) layoutRectangle);
+        // The font and brush made here are disposed once the text is drawn.
+        using (Font font = new Font(e.TextFont.Name, 12f, FontStyle.Regular))
+        using (SolidBrush brush = new SolidBrush(e.TextColor))
+          e.Graphics.DrawString(e.Text, font, (Brush) brush, (RectangleF) layoutRectangle);
       }
     }
 
@@ -796,7 +796,8 @@ public sealed partial class MainForm : Form
         // height so it clears the image.
         e.Graphics.DrawImage(image, e.Item.ContentRectangle.Left + e.Item.Bounds.Height + this.padding, e.Item.ContentRectangle.Top + this.padding, Math.Max(1, e.Item.ContentRectangle.Height - this.padding * 2), Math.Max(1, e.Item.ContentRectangle.Height - this.padding * 2));
         Rectangle layoutRectangle = new Rectangle(e.Item.ContentRectangle.Left + e.Item.Bounds.Height * 2, e.Item.ContentRectangle.Top + 1, e.TextRectangle.Width, e.TextRectangle.Height);
-        e.Graphics.DrawString(e.Text, e.TextFont, (Brush) new SolidBrush(e.TextColor), (RectangleF) layoutRectangle);
+        using (SolidBrush brush = new SolidBrush(e.TextColor))
+          e.Graphics.DrawString(e.Text, e.TextFont, (Brush) brush, (RectangleF) layoutRectangle);
       }
     }
   }

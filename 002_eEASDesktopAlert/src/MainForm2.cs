@@ -198,7 +198,7 @@ public sealed partial class MainForm2 : Form
                 try
                 {
                     logger.Info(ProductConfigurationCAPManager.TextInEventViewer64);
-                    File.Create(fgh);
+                    File.Create(fgh).Dispose();
                     logger.Info(ProductConfigurationCAPManager.TextInEventViewer65);
                 }
                 catch (Exception ex)
@@ -294,6 +294,7 @@ public sealed partial class MainForm2 : Form
             if (Settings1.Default.AllowUserToDisableRunOnStartup && args != null && args.Length != 0 && args[0].Contains(ProductConfigurationCAPManager.ArgToParseTollFree) && !Settings1.Default.RunOnStartup)
             {
                 Application.Exit();
+                Environment.Exit(0);
             }
 
             MessageMonitorCXF _MessageMonitorCS = new MessageMonitorCXF();
@@ -594,7 +595,7 @@ public sealed partial class MainForm2 : Form
                     File.Delete(fPath);
                     logger.Info("IM_00_;c");
                 }
-                File.Create(fPath);
+                File.Create(fPath).Dispose();
                 logger.Info("IM_00_;d");
             });
             await Task.Run(() =>
@@ -637,8 +638,11 @@ public sealed partial class MainForm2 : Form
             // square image.
             Rectangle textBounds = new Rectangle(e.Item.ContentRectangle.Left + 25 + e.Item.Bounds.Height, e.Item.ContentRectangle.Top + 10, e.TextRectangle.Width, e.TextRectangle.Height);
             // The text is always drawn at 12 points, whatever font size the item itself has.
-            Font textFont = new Font(e.TextFont.ToString(), 12f, FontStyle.Regular);
-            e.Graphics.DrawString(e.Text, textFont, new SolidBrush(e.TextColor), textBounds);
+            using (Font textFont = new Font(e.TextFont.FontFamily, 12f, FontStyle.Regular))
+            using (SolidBrush textBrush = new SolidBrush(e.TextColor))
+            {
+                e.Graphics.DrawString(e.Text, textFont, textBrush, textBounds);
+            }
         }
 
         protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
@@ -689,7 +693,10 @@ public sealed partial class MainForm2 : Form
             // is drawn 26 pixels from the left of the content.
             e.Graphics.DrawImage(image, e.Item.ContentRectangle.Left + e.Item.Bounds.Height + padding, e.Item.ContentRectangle.Top + padding, Math.Max(1, e.Item.ContentRectangle.Height - padding * 2), Math.Max(1, e.Item.ContentRectangle.Height - padding * 2));
             Rectangle textBounds = new Rectangle(e.Item.ContentRectangle.Left + e.Item.Bounds.Height * 2, e.Item.ContentRectangle.Top + 1, e.TextRectangle.Width, e.TextRectangle.Height);
-            e.Graphics.DrawString(e.Text, e.TextFont, new SolidBrush(e.TextColor), textBounds);
+            using (SolidBrush textBrush = new SolidBrush(e.TextColor))
+            {
+                e.Graphics.DrawString(e.Text, e.TextFont, textBrush, textBounds);
+            }
         }
     }
 }

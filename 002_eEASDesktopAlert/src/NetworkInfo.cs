@@ -112,13 +112,27 @@ public static class NetworkInfo
 
     private static PhysicalAddress GetMacAddress(IPAddress openIP)
     {
-		// The ARP return code is not checked; if the call leaves the buffer untouched, the MAC
-		// prints as twelve zeros. Only the first four address bytes are passed, as SendARP takes
-		// an IPv4 address.
+		// SendARP takes an IPv4 address, so other addresses, and IPv4 addresses that ARP cannot
+		// resolve, are looked up among the local network interfaces; if none matches, the MAC
+		// prints as twelve zeros.
 		int len = 6;
 		byte[] buff = new byte[6];
-		NetworkInfo.SendARP(BitConverter.ToInt32(openIP.GetAddressBytes(), 0), 0, buff, ref len);
-		return new PhysicalAddress(buff);
+		if (openIP.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork
+			&& NetworkInfo.SendARP(BitConverter.ToInt32(openIP.GetAddressBytes(), 0), 0, buff, ref len) == 0)
+		{
+			return new PhysicalAddress(buff);
+		}
+		foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
+		{
+			foreach (UnicastIPAddressInformation ua in nic.GetIPProperties().UnicastAddresses)
+			{
+				if (ua.Address.Equals(openIP))
+				{
+					return nic.GetPhysicalAddress();
+				}
+			}
+		}
+		return new PhysicalAddress(new byte[6]);
 	}
 
 	private static string GetIPAddressesAndMACs(bool includeIpv6, bool includeIpv4)

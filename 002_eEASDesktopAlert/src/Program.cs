@@ -84,10 +84,12 @@ static partial class Program
     }
 
     /// <summary>
-    /// Left empty, so UI-thread exceptions routed here are swallowed and the app keeps running.
+    /// Reports UI-thread exceptions routed here and closes the application.
     /// </summary>
     static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
     {
+        MessageBox.Show("MainWin error: " + e.Exception.Message + "\r\n" + e.Exception.StackTrace);
+        Application.Exit();
     }
 
     static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

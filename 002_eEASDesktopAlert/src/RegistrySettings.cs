@@ -23,8 +23,9 @@ internal sealed class RegistrySettings
   }
 
   /// <summary>
-  /// Writes the same value under three keys. All three keys must exist; a missing one makes
-  /// SetValue throw, which is swallowed and leaves later keys unwritten.
+  /// Writes the same value under three keys. If the first key is missing, missing keys are created;
+  /// otherwise all three keys must exist; a missing one makes SetValue throw, which is swallowed and
+  /// leaves later keys unwritten.
   /// </summary>
   public static void WriteEnabledState(bool disable)
   {
@@ -43,9 +44,9 @@ internal sealed class RegistrySettings
         }
         else
         {
-          registryKey = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122631));
-          registryKey2 = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122874));
-          registryKey3 = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122796), true);
+          registryKey = Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122631));
+          registryKey2 = registryKey2 ?? Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122874));
+          registryKey3 = registryKey3 ?? Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122796));
           registryKey.SetValue(StringTable.ov(2132122825), StringTable.ov(2132122866), RegistryValueKind.DWord);
           registryKey2.SetValue(StringTable.ov(2132122825), StringTable.ov(2132122866), RegistryValueKind.DWord);
           registryKey3.SetValue(StringTable.ov(2132122825), StringTable.ov(2132122866), RegistryValueKind.DWord);
@@ -67,9 +68,9 @@ internal sealed class RegistrySettings
         }
         else
         {
-          registryKey = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122631));
-          registryKey2 = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122874));
-          registryKey3 = Registry.CurrentUser.OpenSubKey(StringTable.ov(2132122796));
+          registryKey = Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122631));
+          registryKey2 = registryKey2 ?? Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122874));
+          registryKey3 = registryKey3 ?? Registry.CurrentUser.CreateSubKey(StringTable.ov(2132122796));
           registryKey.SetValue(StringTable.ov(2132122825), StringTable.ov(2132138610), RegistryValueKind.DWord);
           registryKey2.SetValue(StringTable.ov(2132122825), StringTable.ov(2132138610), RegistryValueKind.DWord);
           registryKey3.SetValue(StringTable.ov(2132122825), StringTable.ov(2132138610), RegistryValueKind.DWord);
@@ -101,7 +102,7 @@ internal sealed class RegistrySettings
     {
       if (key != null)
       {
-        key.Handle.Dispose();
+        key.Close();
       }
     }
   }

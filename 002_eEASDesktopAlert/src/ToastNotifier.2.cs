@@ -13,6 +13,7 @@ public static partial class ToastNotifier
     /// </summary>
     static Timer _taskbarStayaliveTimer = null;
     private static ToastNotification toast = null;
+    private static readonly object _toastLock = new object();
 
     #region variables
     private static string imageFile;
@@ -44,7 +45,12 @@ public static partial class ToastNotifier
     /// </summary>
     static void _taskbarStayaliveTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
-        CreateTaskbarNotifyPersistent();
+        lock (_toastLock)
+        {
+            if (!_taskbarStayaliveTimer.Enabled)
+                return;
+            CreateTaskbarNotifyPersistent();
+        }
     }
 
     #region create resource/activator shortcut
@@ -177,15 +183,18 @@ public static partial class ToastNotifier
     /// </summary>
     static public void Dismiss()
     {
-        _taskbarStayaliveTimer.Stop();
-        if (toast != null)
+        lock (_toastLock)
         {
-            try
+            _taskbarStayaliveTimer.Stop();
+            if (toast != null)
             {
-                ToastNotificationManager.CreateToastNotifier(AppId).Hide(toast);
-                toast = null;
+                try
+                {
+                    ToastNotificationManager.CreateToastNotifier(AppId).Hide(toast);
+                    toast = null;
+                }
+                catch{ }
             }
-            catch{ }
         }
     }
 

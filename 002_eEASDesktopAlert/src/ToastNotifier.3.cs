@@ -14,6 +14,7 @@ public static class ToastNotifier
 {
   private static Timer repeatTimer;
   private static ToastNotification currentToast;
+  private static readonly object toastLock = new object();
   private static string imagePath = string.Empty;
   private static string line1 = string.Empty;
   private static string line2 = string.Empty;
@@ -33,7 +34,13 @@ public static class ToastNotifier
 
   private static void OnTimerElapsed(object sender, ElapsedEventArgs e)
   {
-    Update();
+    lock (toastLock)
+    {
+      if (repeatTimer.Enabled)
+      {
+        Update();
+      }
+    }
   }
 
   /// <summary>
@@ -144,16 +151,19 @@ public static class ToastNotifier
   /// </summary>
   public static void StopRepeating()
   {
-    repeatTimer.Stop();
-    if ((object)currentToast != null)
+    lock (toastLock)
     {
-      try
+      repeatTimer.Stop();
+      if ((object)currentToast != null)
       {
-        ToastNotificationManager.CreateToastNotifier(StringTable.ov(2132114246)).Hide(currentToast);
-        currentToast = null;
-      }
-      catch
-      {
+        try
+        {
+          ToastNotificationManager.CreateToastNotifier(StringTable.ov(2132114246)).Hide(currentToast);
+          currentToast = null;
+        }
+        catch
+        {
+        }
       }
     }
   }

@@ -27,6 +27,7 @@ public static class ToastNotifier
     /// The last toast shown by RefreshWindowsToast, which StopToast hides; ShowToast never sets it.
     /// </summary>
     private static ToastNotification m_toast;
+    private static readonly object m_toastLock = new object();
     private static String m_image;
     private static String m_title;
     private static String m_body;
@@ -48,7 +49,13 @@ public static class ToastNotifier
 
     private static void OnToastTimerElapsed(object o, ElapsedEventArgs args)
     {
-        RefreshWindowsToast();
+        lock (m_toastLock)
+        {
+            if (m_windowsToastTimer.Enabled)
+            {
+                RefreshWindowsToast();
+            }
+        }
     }
 
     /// <summary>
@@ -153,17 +160,20 @@ public static class ToastNotifier
 
     public static void StopToast()
     {
-        m_windowsToastTimer.Stop();
-        if (m_toast != null)
+        lock (m_toastLock)
         {
-            try
+            m_windowsToastTimer.Stop();
+            if (m_toast != null)
             {
-                var toastNotifier = ToastNotificationManager.CreateToastNotifier("ZalraLia");
-                toastNotifier.Hide(m_toast);
-                m_toast = null;
-            }
-            catch
-            {
+                try
+                {
+                    var toastNotifier = ToastNotificationManager.CreateToastNotifier("ZalraLia");
+                    toastNotifier.Hide(m_toast);
+                    m_toast = null;
+                }
+                catch
+                {
+                }
             }
         }
     }

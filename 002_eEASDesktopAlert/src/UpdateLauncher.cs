@@ -45,6 +45,18 @@ sealed class UpdateLauncher
     public static void LaunchUpdater()
     {
         // Close releases only the process handle; the updater keeps running.
-        Process.Start(updaterPath, BuildUpdateCheckUrl()).Close();
+        try
+        {
+            Process updater = Process.Start(updaterPath, BuildUpdateCheckUrl());
+            if (updater != null)
+            {
+                updater.Close();
+            }
+        }
+        catch (Exception ex)
+        {
+            // The updater is optional; the application keeps running if it cannot be started.
+            Debug.WriteLine(ex);
+        }
     }
 }

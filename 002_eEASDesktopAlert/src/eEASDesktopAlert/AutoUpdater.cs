@@ -64,9 +64,15 @@ namespace eEASDesktopAlert
 		public static void StartSilent()
 		{
 			//Start updater.exe in silent mode
-	      	Process proc = Process.Start(updaterModulePath,buildArgumentString());
+			try
+			{
+	      		Process proc = Process.Start(updaterModulePath,buildArgumentString());
 					
-	      	proc.Close();
+	      		proc.Close();
+			}
+			catch (System.ComponentModel.Win32Exception)
+			{
+			}
 		}
 	}
 }

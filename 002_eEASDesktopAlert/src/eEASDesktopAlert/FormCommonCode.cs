@@ -154,7 +154,10 @@ using System.Windows.Forms;
 
                 if ((imgStreamResponse = aWebResponse.GetResponseStream()) != null)
                 {
-                    result = new Bitmap(imgStreamResponse);
+                    using (Bitmap loaded = new Bitmap(imgStreamResponse))
+                    {
+                        result = new Bitmap(loaded);
+                    }
                 }
 
                 return result;
@@ -228,6 +231,7 @@ using System.Windows.Forms;
             // The area not covered by the image stays white.
             g.Clear(Color.White);
             g.DrawImage(img, startX, startY, showH, showW);
+            g.Dispose();
 
             ImageCodecInfo[] Info = ImageCodecInfo.GetImageEncoders();
             EncoderParameters Params = new EncoderParameters(1);
@@ -235,6 +239,7 @@ using System.Windows.Forms;
             
             Stream ms = new MemoryStream();
             imgResult.Save(ms, Info[1], Params);
+            ms.Position = 0;
             return Image.FromStream(ms);
         }
 
@@ -269,7 +274,7 @@ using System.Windows.Forms;
             }
 
             // Used when none of the listed fonts is installed.
-            return new FontFamily("sans-serif");
+            return FontFamily.GenericSansSerif;
         }
 
         public static void testFontFamilyExistOrNot()
@@ -298,7 +303,7 @@ using System.Windows.Forms;
         {
           // Takes the characters after the leading "&#" of each match and turns that number into a
           // single char.
-          return ((char)int.Parse(match.Value.Substring(2), NumberStyles.HexNumber)).ToString();
+          return ((char)int.Parse(match.Value.Substring(2))).ToString();
         }
 
         #endregion

@@ -122,9 +122,9 @@ namespace eEASDesktopAlert
                                     MessageBox.Show(message);
                                     
                                     // Replaces the installed program's configuration with the
-                                    // running process's own. Everything after this line, including
-                                    // Save, works on this one and not on the file opened from
-                                    // exePath.
+                                    // running process's own. The listing and the manual update below
+                                    // work on this one; the file at exePath is opened again before
+                                    // the parameterised updates and Save.
                                     config =
                                             ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                                     MessageBox.Show("Section Count: " + (config.Sections.Count));
@@ -175,6 +175,7 @@ namespace eEASDesktopAlert
                                     {
                                         MessageBox.Show("Failed to update manually.");
                                     }
+                                    config = ConfigurationManager.OpenExeConfiguration(exePath);
                                     
                                     // Each setting is overwritten only when the setup supplied a
                                     // non-blank value; a missing key still throws into the outer

@@ -34,23 +34,30 @@ public sealed class ProcessWindowHelper
         for (int i = 0; i < array.Length; i++)
         {
           Process process = array[i];
-          IntPtr mainWindowHandle = process.MainWindowHandle;
-          if (!(mainWindowHandle == IntPtr.Zero))
+          try
           {
-            log.Info(process.ProcessName + StringTable.ov(2132113889) + mainWindowHandle.ToString());
-            if (process.ProcessName.Equals(processName))
+            IntPtr mainWindowHandle = process.MainWindowHandle;
+            if (!(mainWindowHandle == IntPtr.Zero))
             {
-              log.Info(StringTable.ov(2132113896) + processName + StringTable.ov(2132113801) + processCloseType + StringTable.ov(2132113826));
-              // The async variant posts the request and does not wait for the target window, so it
-              // cannot hang on an unresponsive process.
-              ShowWindowAsync(mainWindowHandle, processCloseType);
-              switch (processCloseType)
+              log.Info(process.ProcessName + StringTable.ov(2132113889) + mainWindowHandle.ToString());
+              if (process.ProcessName.Equals(processName))
               {
-                case 2:
-                  process.Kill();
-                  break;
+                log.Info(StringTable.ov(2132113896) + processName + StringTable.ov(2132113801) + processCloseType + StringTable.ov(2132113826));
+                // The async variant posts the request and does not wait for the target window, so it
+                // cannot hang on an unresponsive process.
+                ShowWindowAsync(mainWindowHandle, processCloseType);
+                switch (processCloseType)
+                {
+                  case 2:
+                    process.Kill();
+                    break;
+                }
               }
             }
+          }
+          catch (Exception)
+          {
+            // a process that exits or denies access is skipped
           }
         }
       }
@@ -77,15 +84,22 @@ public sealed class ProcessWindowHelper
         for (int i = 0; i < array.Length; i++)
         {
           Process process = array[i];
-          IntPtr mainWindowHandle = process.MainWindowHandle;
-          if (!(mainWindowHandle == IntPtr.Zero))
+          try
           {
-            log.Info(process.ProcessName + StringTable.ov(2132113889) + mainWindowHandle.ToString());
-            if (process.ProcessName.Equals(processName))
+            IntPtr mainWindowHandle = process.MainWindowHandle;
+            if (!(mainWindowHandle == IntPtr.Zero))
             {
-              log.Info(StringTable.ov(2132113417) + processName);
-              process.CloseMainWindow();
+              log.Info(process.ProcessName + StringTable.ov(2132113889) + mainWindowHandle.ToString());
+              if (process.ProcessName.Equals(processName))
+              {
+                log.Info(StringTable.ov(2132113417) + processName);
+                process.CloseMainWindow();
+              }
             }
+          }
+          catch (Exception)
+          {
+            // a process that exits or denies access is skipped
           }
         }
       }

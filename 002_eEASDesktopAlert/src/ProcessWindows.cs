@@ -24,21 +24,28 @@ public sealed class ProcessWindows
                 log.Info(StringLookup.zt(-1634844049) + processName + StringLookup.zt(-1634843756));
                 foreach (Process process in processes)
                 {
-                    IntPtr mainWindowHandle;
-                    if ((mainWindowHandle = process.MainWindowHandle) != IntPtr.Zero)
+                    try
                     {
-                        log.Info(process.ProcessName + StringLookup.zt(-1634843728) + mainWindowHandle);
-                        if (process.ProcessName.Equals(processName))
+                        IntPtr mainWindowHandle;
+                        if ((mainWindowHandle = process.MainWindowHandle) != IntPtr.Zero)
                         {
-                            log.Info(StringLookup.zt(-1634843735) + processName + StringLookup.zt(-1634843704) + showCommand + StringLookup.zt(-1634843661));
-                            ProcessWindows.ShowWindowAsync(mainWindowHandle, showCommand);
-                            // A show command of 2 also kills the process after the window call, so
-                            // that command ends the program instead of only changing its window.
-                            if (showCommand == 2)
+                            log.Info(process.ProcessName + StringLookup.zt(-1634843728) + mainWindowHandle);
+                            if (process.ProcessName.Equals(processName))
                             {
-                                process.Kill();
+                                log.Info(StringLookup.zt(-1634843735) + processName + StringLookup.zt(-1634843704) + showCommand + StringLookup.zt(-1634843661));
+                                ProcessWindows.ShowWindowAsync(mainWindowHandle, showCommand);
+                                // A show command of 2 also kills the process after the window call, so
+                                // that command ends the program instead of only changing its window.
+                                if (showCommand == 2)
+                                {
+                                    process.Kill();
+                                }
                             }
                         }
+                    }
+                    catch (Exception)
+                    {
+                        // a process that exits or denies access is skipped
                     }
                 }
             }
@@ -62,15 +69,22 @@ public sealed class ProcessWindows
                 log.Info(StringLookup.zt(-1634844049) + processName + StringLookup.zt(-1634843849));
                 foreach (Process process in processes)
                 {
-                    IntPtr mainWindowHandle;
-                    if ((mainWindowHandle = process.MainWindowHandle) != IntPtr.Zero)
+                    try
                     {
-                        log.Info(process.ProcessName + StringLookup.zt(-1634843728) + mainWindowHandle);
-                        if (process.ProcessName.Equals(processName))
+                        IntPtr mainWindowHandle;
+                        if ((mainWindowHandle = process.MainWindowHandle) != IntPtr.Zero)
                         {
-                            log.Info(StringLookup.zt(-1634843832) + processName);
-                            process.CloseMainWindow();
+                            log.Info(process.ProcessName + StringLookup.zt(-1634843728) + mainWindowHandle);
+                            if (process.ProcessName.Equals(processName))
+                            {
+                                log.Info(StringLookup.zt(-1634843832) + processName);
+                                process.CloseMainWindow();
+                            }
                         }
+                    }
+                    catch (Exception)
+                    {
+                        // a process that exits or denies access is skipped
                     }
                 }
             }

@@ -32,14 +32,21 @@ namespace eEASDesktopAlert
                     {
                         IntPtr handle;
                         // MainWindowHandle is zero for processes with no main window, and reading
-                        // it or ProcessName can throw for some processes. Any such exception ends
-                        // the whole loop early, so the processes after it are not checked.
-                        if (((handle = process.MainWindowHandle) != IntPtr.Zero)
-                            && (process.ProcessName.Equals(pProcessName)))
+                        // it or ProcessName can throw for some processes. Any such exception skips
+                        // only that process, and the processes after it are still checked.
+                        try
                         {
-                            // The asynchronous call posts the request and does not wait for the
-                            // other process to act on it; its result is discarded.
-                            ShowWindowAsync(handle, pWindowState);
+                            if (((handle = process.MainWindowHandle) != IntPtr.Zero)
+                                && (process.ProcessName.Equals(pProcessName)))
+                            {
+                                // The asynchronous call posts the request and does not wait for the
+                                // other process to act on it; its result is discarded.
+                                ShowWindowAsync(handle, pWindowState);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            // skip this process...
                         }
                     }
                 }

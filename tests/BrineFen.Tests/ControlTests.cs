@@ -53,6 +53,22 @@ public class ControlTests
     }
 
     [Fact]
+    public void EmptiedComboBoxesHoldOnlyThePlaceholder()
+    {
+        ComboBox profiles = new ComboBox();
+        ComboBox types = new ComboBox();
+        BrineFenUtil.populateAlertProfileComboBox(profiles, new[] { new AlertProfileDto { description = "Lockdown" } });
+        BrineFenUtil.populateMessageTypesComboBox(types, new[] { new MessageTypeDto { name = "Weather" } });
+
+        BrineFenUtil.populateAlertProfileComboBox(profiles, new AlertProfileDto[0]);
+        BrineFenUtil.populateMessageTypesComboBox(types, null);
+
+        Assert.Equal(new object[] { "No alert profiles available." }, profiles.Items.Cast<object>());
+        Assert.Equal(new object[] { "No message types available." }, types.Items.Cast<object>());
+        Assert.Equal("No alert profiles available.", profiles.SelectedItem);
+    }
+
+    [Fact]
     public void NotifierSlidesUpStaysAndHides()
     {
         GaldedorTaskbarNotifier notifier = new GaldedorTaskbarNotifier(tipType: GaldedorTaskbarNotifier.INFO);

@@ -24,12 +24,12 @@ namespace BrineFen
             }
             else
             {
-                // The list is not cleared on this path, so older items stay and this text is added
-                // after them.
+                // The list is cleared on this path too, so only this text remains.
+                pComboBox.Items.Clear();
                 pComboBox.Items.Add("No alert profiles available.");
             }
             
-            // When nothing was in the box before, index 0 is the placeholder text, so a selected
+            // When no profiles were given, index 0 is the placeholder text, so a selected
             // item can be a string and not a profile.
             pComboBox.SelectedIndex = 0;
         }
@@ -52,7 +52,8 @@ namespace BrineFen
             }
             else
             {
-                // Not cleared either, so earlier items stay ahead of this placeholder.
+                // Cleared here as well, so only this placeholder remains.
+                pComboBox.Items.Clear();
                 pComboBox.Items.Add("No message types available.");
             }
             

@@ -15,8 +15,7 @@ namespace BrineFen
         /// <param name="pAlertProfiles">AlertProfiles</param>
         public static void populateAlertProfileComboBox(ComboBox pComboBox, ZalroLio.GaldedorMiddlewareCXF.AlertProfileDto[] pAlertProfiles)
         {
-            // A null or empty array adds a "no types!" placeholder instead, and the existing items
-            // are not cleared.
+            // A null or empty array clears the list and adds a "no types!" placeholder instead.
             if ((pAlertProfiles != null) && (pAlertProfiles.Length > 0))
             {
                 pComboBox.Items.Clear();
@@ -30,6 +29,7 @@ namespace BrineFen
             }
             else
             {
+                pComboBox.Items.Clear();
                 pComboBox.Items.Add("no types!");
             }
             // Index 0 is selected whichever branch ran, so the first profile or the placeholder
@@ -58,6 +58,7 @@ namespace BrineFen
             }
             else
             {
+                pComboBox.Items.Clear();
                 pComboBox.Items.Add("no types!");
             }
             pComboBox.SelectedIndex = 0;

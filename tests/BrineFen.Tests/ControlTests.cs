@@ -26,6 +26,21 @@ public class ControlTests
     }
 
     [Fact]
+    public void PortIsListedWhenTheFormLoads()
+    {
+        using (Form form = new Form())
+        {
+            ComPortSetupUserControl picker = new ComPortSetupUserControl { IncludeAutoComPortOption = true };
+            form.Controls.Add(picker);
+            string port = null;
+            form.Load += (s, e) => port = picker.Port;
+            form.Show();
+
+            Assert.Equal("Auto-Port", port);
+        }
+    }
+
+    [Fact]
     public void DefaultDurationsRunFromOneMinuteToOneYear()
     {
         var durations = MessageDuration.getDefaultMessageDurationList();

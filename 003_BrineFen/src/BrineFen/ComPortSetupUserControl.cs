@@ -25,14 +25,23 @@ namespace BrineFen
         private System.Windows.Forms.Timer timerRefreshComPorts;
 
         /// <summary>
-        /// The baud rate box is hidden or shown only here, from the default of ShowBaudRate.
-        /// Setting ShowBaudRate later has no effect on it.
+        /// The baud rate box starts hidden or shown from the default of ShowBaudRate.
+        /// Setting ShowBaudRate later updates it.
         /// </summary>
         public ComPortSetupUserControl()
         {
             InitializeComponent();
 
             textBoxBaudRate.Visible = ShowBaudRate;
+        }
+
+        /// <summary>
+        /// Lists the ports as the control loads, with the options set after construction.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            refreshAvailablePorts();
         }
 
         /// <summary>
@@ -68,7 +77,7 @@ namespace BrineFen
         public bool ShowBaudRate
         {
             get { return showBaudRate; }
-            set { showBaudRate = value; }
+            set { showBaudRate = value; textBoxBaudRate.Visible = value; labelBaudRate.Visible = value; }
         }
 
         public bool IncludeAutoComPortOption
@@ -110,7 +119,7 @@ namespace BrineFen
         /// </summary>
         private void refreshAvailablePorts()
         {
-            // Called every 5000 ms by the timer, and also when Port is set. The list is rebuilt
+            // Called every 5000 ms by the timer, on load and when Port is set. The list is rebuilt
             // only when the port count changes, so swapping one port for another with the same
             // count is not seen.
             string[] pcports = SerialPort.GetPortNames();
@@ -166,7 +175,9 @@ namespace BrineFen
                     }
                 }
                 
+                string selectedPort = Port;
                 comboBoxComPort.DataSource = pcports;
+                setSelectedItem(selectedPort);
                 lastPortList = pcports;
                 lastNumberOfPorts = pcports.Length;
             }

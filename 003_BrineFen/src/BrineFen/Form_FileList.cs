@@ -236,6 +236,15 @@ namespace BrineFen
         }
 
         /// <summary>
+        /// Lists the ports as the control loads, with the options set after construction.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            setSelectedPortInCombobox();
+        }
+
+        /// <summary>
         /// The match is exact and case sensitive. With no match, the current selection stays as it
         /// is.
         /// </summary>
@@ -388,8 +397,10 @@ namespace BrineFen
 
                 // This runs even after an auto switch, so the DataSource is assigned again with
                 // the same array. mLastCheckedArray and lastSize become the baseline for the next
-                // tick.
+                // tick. The selected port stays selected if it is still listed.
+                string selectedPort = Port;
                 cb_ComPort.DataSource = tStrings;
+                setSelectedPortInCombobox(selectedPort);
                 mLastCheckedArray = tStrings;
                 lastSize = tStrings.Length;
             }

@@ -230,8 +230,8 @@ namespace BrineFen
         public ComPortSetupUserControl()
         {
             InitializeComponent();
-            // The textbox visibility is read once here, so changing ShowBaudRate after
-            // construction does not hide or show it.
+            // The textbox visibility starts from ShowBaudRate here; the property setter keeps it
+            // and the label in step afterwards.
             tb_BaudRate.Visible = ShowBaudRate;
         }
 
@@ -283,7 +283,12 @@ namespace BrineFen
         public bool ShowBaudRate
         {
             get { return mShowBaudRate; }
-            set { mShowBaudRate = value; }
+            set
+            {
+                mShowBaudRate = value;
+                tb_BaudRate.Visible = value;
+                lbl_BAUD_Rate.Visible = value;
+            }
         }
 
         /// <summary>

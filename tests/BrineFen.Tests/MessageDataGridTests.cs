@@ -75,4 +75,41 @@ public class MessageDataGridTests
         }
         SynchronizationContext.SetSynchronizationContext(previous);
     }
+
+    [Fact]
+    public void GridRefreshesAfterAFailedRequestAndItsPlaceholderCancelsNothing()
+    {
+        // The first request fails; later ones find no scheduled messages.
+        int calls = 0;
+        SynchronizationContext previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        using (LocalServer server = new LocalServer((request, body) => Interlocked.Increment(ref calls) == 1 ? null :
+            "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><ns2:getUnexpiredScheduledGaldedorMessagesResponse" +
+            " xmlns:ns2=\"http://webservices.vendor.example\"></ns2:getUnexpiredScheduledGaldedorMessagesResponse></soap:Body></soap:Envelope>"))
+        using (Form form = new Form())
+        {
+            MessageDataGrid grid = new MessageDataGrid { GridUpdateInterval = 100 };
+            grid.setMiddlewareServiceURL(server.Url + "/GaldedorMiddleware/services/GaldedorMiddlewareService");
+            form.Controls.Add(grid);
+            form.Show();
+            DataGridView view = (DataGridView)grid.Controls[0];
+            grid.start();
+
+            Assert.True(Pump.Until(() => view.RowCount == 1 && "No Messages Currently Scheduled".Equals(view["MessageText", 0].Value), 10000));
+            grid.stop();
+
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
+            };
+            closer.Start();
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["CancelButton"].Index, 0) });
+            closer.Stop();
+
+            Assert.DoesNotContain(server.Requests, r => r.Contains("deleteScheduledGaldedorMessage"));
+        }
+        SynchronizationContext.SetSynchronizationContext(previous);
+    }
 }

@@ -100,7 +100,7 @@ namespace BrineFen
                 // ArgumentOutOfRangeException handler.
                 int currentSelection = Convert.ToInt32(this.uwMessageStatus[this.ID.Index, e.RowIndex].Value);
 
-                if (e.ColumnIndex == this.CancelButton.Index)
+                if (e.ColumnIndex == this.CancelButton.Index && this.uwMessageStatus[this.ID.Index, e.RowIndex].Value != null)
                 {
                     MessageBox.Show(currentSelection.ToString());
                     CancelGaldedorMessageDto messageToCancel = new CancelGaldedorMessageDto();
@@ -187,10 +187,17 @@ namespace BrineFen
         /// <param name="e">Scheduled messages.</param>
         private void onGetUnexpiredScheduledGaldedorMessageCompleted(object sender, getUnexpiredScheduledGaldedorMessagesCompletedEventArgs e)
         {
-            // Reading Result rethrows any error from the call. In that case the flag below stays
-            // set and the timer stops requesting.
-            ScheduledGaldedorMessageDto[] messageList = e.Result;
-            this.updateDataGridWithMessages(messageList);
+            // Reading Result rethrows any error from the call. In that case the error is logged
+            // and the flag below is still cleared so the timer keeps requesting.
+            try
+            {
+                ScheduledGaldedorMessageDto[] messageList = e.Result;
+                this.updateDataGridWithMessages(messageList);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Failed to get scheduled galdedor messages: " + ex);
+            }
             this.mGettingScheduledMessages = false;
         }
 
@@ -284,7 +291,7 @@ namespace BrineFen
                 var details = new DataGridViewButtonCell();
                 var scheduleType = new DataGridViewTextBoxCell();
                 // With no data the grid shows one placeholder row with an empty ID. Clicking its
-                // button cells converts null to 0 and sends a delete for ID 0.
+                // Cancel button sends no delete, since the ID is empty.
                 message.Value = "No Messages Currently Scheduled";
 
                 int row = 0;

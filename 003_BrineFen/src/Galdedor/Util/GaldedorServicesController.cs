@@ -34,9 +34,13 @@ namespace Galdedor.Util
           ProcessObj.StartInfo.UseShellExecute = true;   
           ProcessObj.StartInfo.RedirectStandardInput = false;   
           ProcessObj.StartInfo.CreateNoWindow = true;   
+          try {
 	        ProcessObj.Start();
 	        ProcessObj.WaitForExit();
 	        return ProcessObj.ExitCode;
+          } finally {
+            ProcessObj.Dispose();
+          }
         }
 
         public static int executeStopAllServicesScript() {        
@@ -48,9 +52,13 @@ namespace Galdedor.Util
           ProcessObj.StartInfo.UseShellExecute = true;   
           ProcessObj.StartInfo.RedirectStandardInput = false;   
           ProcessObj.StartInfo.CreateNoWindow = true;   
+          try {
 	        ProcessObj.Start();
 	        ProcessObj.WaitForExit();
 	        return ProcessObj.ExitCode;
+          } finally {
+            ProcessObj.Dispose();
+          }
         }
 
         /// <summary>
@@ -63,9 +71,15 @@ namespace Galdedor.Util
            ServiceController aSrv5 = new ServiceController("Galdedor Device Server");
            ServiceController aSrv6 = new ServiceController("Galdedor MQ Server");
 
+            try {
             return  ( (aSrv5.Status == ServiceControllerStatus.Stopped) &&
                       (aSrv6.Status == ServiceControllerStatus.Stopped) &&
                       (aSrv4.Status == ServiceControllerStatus.Stopped) );
+            } finally {
+                aSrv4.Close();
+                aSrv5.Close();
+                aSrv6.Close();
+            }
         }
 
         /// <summary>
@@ -78,9 +92,15 @@ namespace Galdedor.Util
            ServiceController aSrv5 = new ServiceController("Galdedor Device Server");
            ServiceController aSrv6 = new ServiceController("Galdedor MQ Server");
 
+            try {
             return  ( (aSrv5.Status == ServiceControllerStatus.Running) &&
                       (aSrv6.Status == ServiceControllerStatus.Running) &&
                       (aSrv4.Status == ServiceControllerStatus.Running) );
+            } finally {
+                aSrv4.Close();
+                aSrv5.Close();
+                aSrv6.Close();
+            }
         }
 
         /// <summary>

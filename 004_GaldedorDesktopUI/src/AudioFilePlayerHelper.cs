@@ -52,6 +52,10 @@ namespace Galdedor.DesktopUI
         /// starting its own.
         /// </summary>
         private bool IsPlaying = false;
+        /// <summary>
+        /// A URL whose download waits for the cancelled one to release the client.
+        /// </summary>
+        private string pendingUrl;
 
         IWavePlayer outputDevice;
         bool isMp3File;
@@ -85,6 +89,12 @@ namespace Galdedor.DesktopUI
         /// </summary>
         private void WebClient_DownloadFileCompleted(string url)
         {
+            if (webClient.IsBusy)
+            {
+                // The cancelled download still holds the client; its completion handler starts this one.
+                pendingUrl = url;
+                return;
+            }
             MediaUrl = url;
             // GetTempFileName creates an empty file on disk and returns its path, and the download
             // overwrites that file.
@@ -94,6 +104,14 @@ namespace Galdedor.DesktopUI
 
         private void WebClient_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (pendingUrl != null)
+            {
+                string url = pendingUrl;
+                pendingUrl = null;
+                try { WebClient_DownloadFileCompleted(url); }
+                catch (Exception exc) { LOG.Error("SpeakMessage_DownloadFileCompleted : Error = ", exc); }
+                return;
+            }
             // A download cancelled by Stop arrives here with Cancelled set, so playback is
             // skipped.
             if (!e.Cancelled)
@@ -180,8 +198,8 @@ namespace Galdedor.DesktopUI
         }
 
         /// <summary>
-        /// Tears down the device only while it is Playing: it stops and disposes the device and
-        /// drops the reader references. A device in any other state is left in place.
+        /// Tears down the device: it stops the device if it is Playing, then disposes the device
+        /// and the readers and drops their references.
         /// FormAlertHistory also calls this before it starts new sound.
         /// </summary>
         public void disposeWave()
@@ -195,12 +213,14 @@ namespace Galdedor.DesktopUI
                     {
                         LOG.Debug("outputDevice playing - stop and dispose...");
                         this.outputDevice.Stop(); //block
-                        this.outputDevice.Dispose();
-                        this.outputDevice = null;
-                        this.waveStream = null;
-                        this.mp3Stream = null;
-                        LOG.Debug("outputDevice stop and dispose done.");
                     }
+                    this.outputDevice.Dispose();
+                    this.outputDevice = null;
+                    if (this.waveStream != null) this.waveStream.Dispose();
+                    this.waveStream = null;
+                    if (this.mp3Stream != null) this.mp3Stream.Dispose();
+                    this.mp3Stream = null;
+                    LOG.Debug("outputDevice stop and dispose done.");
                 }
             }
             catch (Exception e)
@@ -350,11 +370,7 @@ namespace Galdedor.DesktopUI
                 // Cancels an unfinished download, so its completion handler sees Cancelled and
                 // does not start playback.
                 webClient.CancelAsync();
-
-                /* closing down so delete the temp file
-                 * note that this method doesn't get called from downstream Speak methods so we delete that file here
-                 * - for now */
-                try { System.IO.File.Delete(this.FilePath); } catch { }
+                pendingUrl = null;
 
                 if (mp3Stream != null)
                 {
@@ -367,6 +383,11 @@ namespace Galdedor.DesktopUI
                     waveStream.Dispose();
                     waveStream = null;
                 }
+
+                /* closing down so delete the temp file
+                 * note that this method doesn't get called from downstream Speak methods so we delete that file here
+                 * - for now */
+                try { System.IO.File.Delete(this.FilePath); } catch { }
 
                 if (outputDevice != null)
                 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Galdedor.DesktopUI;
 using Galdedor.PKI;
@@ -80,6 +82,27 @@ public class AlertWindowTests
             Assert.False(File.Exists(file));
             Assert.Equal(SaverHelper.NoDefaultPlaybackDevice, SaverHelper.GetDefaultPlaybackDeviceVolume());
         }
+    }
+
+    [Fact]
+    public void AudioFileOfANewAlertIsFetchedWhileThePreviousOneIsStillDownloading()
+    {
+        // The first file comes from a port that takes the request and never answers.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        using (LocalServer server = new LocalServer((request, body) => "RIFF"))
+        {
+            foreach (string url in new[] { "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/first.wav", server.Url + "/second.wav" })
+            {
+                JavaProperties props = Ui.Alert("Fire drill");
+                props["Active"] = "Active";
+                props["TestAudioFileToSpeak"] = url;
+                FormAlertHistory.FormInfoMessagingAlert(props, false, 0, true, 0, 0, "Escape", true, false);
+            }
+            Assert.True(Pump.Until(() => server.Requests.Any(r => r.StartsWith("/second.wav")), 5000));
+            Ui.Press(Ui.Open<FormInfoMessaging>(), Keys.Escape);
+        }
+        silent.Stop();
     }
 
     [Fact]

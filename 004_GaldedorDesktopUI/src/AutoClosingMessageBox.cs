@@ -28,7 +28,6 @@ namespace Galdedor.DesktopUI
             _parentWindowHandle = parentWindowHandle;
             //Timeout is the amount of time before the window closes
             _timeoutTimer = new System.Threading.Timer(OnTimerElapsed, null, timeout, Timeout.Infinite);
-            using (_timeoutTimer)
             {
                 this.Text = caption;
                 FormBorderStyle = FormBorderStyle.None;

@@ -90,10 +90,9 @@ namespace Galdedor.DesktopUI
             FormAlertHistory._DismissButtonHTMLCloseDelayMilliseconds = DismissButtonHTMLCloseDelayMilliseconds;
             FormAlertHistory._DismissKeys = DismissKeys;
             FormAlertHistory._AllowUserRightClickToDismiss = AllowUserRightClickToDismiss;
-            FormAlertHistory._DisablePremierAudio = DisablePremierAudio;
-
             // Make sure to kill off all tts or audio files that are playing if this is a repeat alert coming in.
             interruptAudioPlayback();
+            FormAlertHistory._DisablePremierAudio = DisablePremierAudio;
 
             String coverImagePath = mActiveMsgProps.GetProperty("BackgroundImage");
 
@@ -150,7 +149,7 @@ namespace Galdedor.DesktopUI
                 FormInfo.AlertAnimationMillis = AlertAnimationMillis;
                 FormInfo.DismissKeys = _DismissKeys;
                 FormInfo.AllowUserRightClickToDismiss = _AllowUserRightClickToDismiss;
-                FormInfo.DismissButtonHTMLCloseDelayMilliseconds = 0;
+                FormInfo.DismissButtonHTMLCloseDelayMilliseconds = DismissButtonHTMLCloseDelayMilliseconds;
 
                 // FormInfo is already assigned, which SetFormProperties needs because it writes
                 // MessageText through that field.

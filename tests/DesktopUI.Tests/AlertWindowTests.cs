@@ -64,6 +64,20 @@ public class AlertWindowTests
     }
 
     [Fact]
+    public void AlertWithSoundOffStillStopsThePreviousAlertsSpeech()
+    {
+        JavaProperties props = Ui.Alert("Shelter in place");
+        props["Active"] = "Activation";
+        FormAlertHistory.FormInfoMessagingAlert(props, false, 0, true, 0, 0, "Escape", true, false);
+        object tts = Ui.Get(typeof(FormAlertHistory), "ttsHelper");
+
+        FormAlertHistory.FormInfoMessagingAlert(Ui.Alert("All clear"), false, 0, true, 0, 0, "Escape", true, true);
+        Assert.Null(Ui.Get(typeof(FormAlertHistory), "ttsHelper"));
+        Assert.Null(Ui.Get(tts, "m_Prompt"));
+        Ui.Press(Ui.Open<FormInfoMessaging>(), Keys.Escape);
+    }
+
+    [Fact]
     public void AudioFileAlertFetchesItsFileAndSavesTheVolumeUntilDismissed()
     {
         using (LocalServer server = new LocalServer((request, body) => "RIFF"))

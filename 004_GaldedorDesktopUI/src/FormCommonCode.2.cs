@@ -109,7 +109,10 @@ namespace Galdedor.DesktopUI
                 //Get the stream back
                 if ((strm = st_Rpt.GetResponseStream()) != null)
                 {
-                    bm = new Bitmap(strm);
+                    using (Bitmap loaded = new Bitmap(strm))
+                    {
+                        bm = new Bitmap(loaded);
+                    }
                 }
             }
             catch (Exception e)
@@ -195,6 +198,7 @@ namespace Galdedor.DesktopUI
 
             // Now draw it
             graphic.DrawImage(image, posX, posY, newWidth, newHeight);
+            graphic.Dispose();
 
             ImageCodecInfo[] info = ImageCodecInfo.GetImageEncoders();
             EncoderParameters encoderParameters = new EncoderParameters(1);
@@ -203,6 +207,8 @@ namespace Galdedor.DesktopUI
             // The encoder picked is the second entry GDI+ returns, not one chosen by MIME type;
             // quality 100 keeps re-encoding loss low.
             thumbnail.Save(s, info[1], encoderParameters);
+            thumbnail.Dispose();
+            s.Position = 0;
 
             // The memory stream is left open because an Image made by FromStream needs its stream
             // for as long as it lives.
@@ -213,7 +219,7 @@ namespace Galdedor.DesktopUI
         {
 
             // Matches \uXXXX escape sequences
-            Regex rxUnicode = new Regex(@"\\u(?<Value>[a-zA-Z0-9]{4})");
+            Regex rxUnicode = new Regex(@"\\u(?<Value>[0-9a-fA-F]{4})");
             return rxUnicode.Replace(pString,
                 m => ((char)int.Parse(m.Value.Substring(2),
                   System.Globalization.NumberStyles.HexNumber)).ToString());

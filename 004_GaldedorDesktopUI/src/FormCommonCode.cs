@@ -154,7 +154,10 @@ namespace Galdedor.DesktopUI
 
 				if ((s = wresp.GetResponseStream()) != null)
 				{
-					bitmap = new Bitmap(s);
+					using (Bitmap loaded = new Bitmap(s))
+					{
+						bitmap = new Bitmap(loaded);
+					}
 				}
 
 			}

@@ -250,6 +250,9 @@ namespace Galdedor.DesktopUI
 			// back from the memory stream, so the caller gets a re-decoded image instead of the
 			// drawing surface.
 			thumbnail.Save(s, Info[1], encoderParameters);
+			graphic.Dispose();
+			thumbnail.Dispose();
+			s.Position = 0;
 
 			return System.Drawing.Image.FromStream(s);
 		}
@@ -281,7 +284,7 @@ namespace Galdedor.DesktopUI
 					}
 				}
 			}
-			return new FontFamily("Sans Serif");
+			return FontFamily.GenericSansSerif;
 		}
 
 		/// <summary>
@@ -988,9 +991,9 @@ namespace Galdedor.DesktopUI
 									// FileShare.ReadWrite allows reading a file another process
 									// still holds open for writing; its bytes are copied one at a
 									// time into tempFolder, and the copy is archived.
-									FileStream fr = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-									FileStream fw = new FileStream(tempFolder + "\\" + fileName, FileMode.Create);
-
+									using (FileStream fr = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+									using (FileStream fw = new FileStream(tempFolder + "\\" + fileName, FileMode.Create))
+									{
 									int data_byte = 0;
 									while ((data_byte = fr.ReadByte()) != -1)
 									{
@@ -1000,11 +1003,13 @@ namespace Galdedor.DesktopUI
 									fr.Dispose();
 									fw.Close();
 									fw.Dispose();
+									}
 								}
 								catch (Exception)
 								{
 									FormCustomMessageBox frm = new FormCustomMessageBox("Log file connot be submitted because it is already in use");
 									frm.Show(LocalizedStrings.LocalizedText133(), LocalizedStrings.LocalizedText143(), string.Empty);
+									continue;
 								}
 								
 								// The entry name is the full source path with every hyphen
@@ -1188,7 +1193,7 @@ namespace Galdedor.DesktopUI
 					// The captured text is split at its last backslash into a key path and a value
 					// name. "HKEY_CURRENT_USER\Software\X\Name" reads value "Name" from key
 					// "HKEY_CURRENT_USER\Software\X".
-					const string passwordRegEx = @"{%RegistryKey:(.*)%}";
+					const string passwordRegEx = @"{%RegistryKey:(.*?)%}";
 					Regex regexAccountPassword = new Regex(passwordRegEx, RegexOptions.Singleline);
 					foreach (Match matchAccountPassword in regexAccountPassword.Matches(pInputString))
 					{

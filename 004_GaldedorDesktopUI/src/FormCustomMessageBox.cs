@@ -2,7 +2,7 @@
  * Shows a custom, always-on-top message dialog in several layouts and, for the Yes/No layout,
  * reports which button closed it. A constructor picks one of three icons from the icon-type
  * string; the one-argument constructor applies the icon and the window title at once, while the
- * two-argument one stores the icon in static fields that the Yes/No Show applies later. One of the
+ * two-argument one applies the title and keeps the icon for its own Yes/No Show. One of the
  * Show methods is then called to lay out text and buttons and display the form: only the
  * four/five-argument Show returns a real result, which the Yes and No click handlers write into
  * flagRes before closing. Every method catches and logs its own exceptions instead of throwing.
@@ -37,10 +37,9 @@ namespace Galdedor.DesktopUI
     private static string flagImgType;
     private static string flagApplicationTitle;
     /// <summary>
-    /// Static and shared: the icon chosen by the latest two-argument construction is applied by the
-    /// bool Show on any instance, even one built with the one-argument constructor.
+    /// The icon chosen by this instance's two-argument construction, applied by the bool Show.
     /// </summary>
-    private static System.Drawing.Image flagImg;
+    private System.Drawing.Image flagImg;
 
     /// <summary>
     /// enums used for constants
@@ -168,6 +167,7 @@ namespace Galdedor.DesktopUI
           flagApplicationTitle = GeneralConstants.GaldeDorApplication.ApplicationTitle;
           log.Debug("Setting Default name");
         }
+        this.Text = flagApplicationTitle + " - " + LocalizedStrings.LocalizedText019();
       }
       catch (Exception ex)
       {
@@ -330,7 +330,7 @@ namespace Galdedor.DesktopUI
           BtnYes.Text = Yes;
         }
         picTitle.Visible = true;
-        // Applies the static icon stored by the last two-argument construction, if any.
+        // Applies the icon stored by this instance's two-argument construction, if any.
         if (flagImg != null)
         {
           picTitle.Image = flagImg;

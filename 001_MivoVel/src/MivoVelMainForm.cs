@@ -614,10 +614,8 @@ namespace MivoVel
         {
             // Invalid base64 throws FormatException, and both callers catch it.
             byte[] imageBytes = Convert.FromBase64String(base64String);
-            using (MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
-            {
-                return System.Drawing.Image.FromStream(ms);
-            }
+            MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length);
+            return System.Drawing.Image.FromStream(ms);
         }
 
         /// <summary>

@@ -265,7 +265,7 @@ namespace Galdedor.DesktopUI
                 {
                     dictResolvedSettings.TryGetValue("plainText", out objPlainText);
                 }
-                rtxt_footerText.Text = objPlainText.ToString();
+                rtxt_footerText.Text = Convert.ToString(objPlainText);
                 // bool.Parse accepts "true" or "false" in any case. int.Parse throws on a
                 // non-integer offset.
                 SetPipLayout(bool.Parse(showAgencyText), int.Parse(panelMsgLocationLeft), int.Parse(panelMsgLocationTop), int.Parse(panelStackFSLocationLeft)
@@ -672,12 +672,12 @@ namespace Galdedor.DesktopUI
                 double scrollingTextSizePercentage = 0.2;
                 double pipSizePercentage = 0.25;
                 double stackedFSSizePercentage = 0.5;
-                // The three shares already sum to 1, so each gap is (1 - 1) / 3 = 0.
+                // The three shares sum to 0.95, so each gap is (1 - 0.95) / 3 of the height.
                 double adjustmentPercentageForQROrEASAreas
-                    = (1 - (pipSizePercentage + pipSizePercentage + stackedFSSizePercentage)) / 3;
+                    = (1 - (scrollingTextSizePercentage + pipSizePercentage + stackedFSSizePercentage)) / 3;
                 // For example, with 600 px available: scrolling text 120, rtxt_subject 150,
-                // panelStackFS 300, and gaps 0. That puts rtxt_subject at start + 120 and
-                // panelStackFS at start + 270.
+                // panelStackFS 300, and gaps 10. That puts rtxt_subject at start + 130 and
+                // panelStackFS at start + 290.
                 int totalAvailableHeight = scrollTopEnd - scrollTopStart;
                 int scrollingTextHeight = Convert.ToInt32(totalAvailableHeight * scrollingTextSizePercentage);
                 int pipHeight = Convert.ToInt32(totalAvailableHeight * pipSizePercentage);
@@ -713,7 +713,7 @@ namespace Galdedor.DesktopUI
                 // Fonts are rescaled after the new sizes are set, so they fit the final boxes.
                 SizeDlgItems();
 
-                pictureBox1.Visible = false;
+                pictureBox1.Visible = Size.Height > 720;
 
 
 
@@ -790,11 +790,11 @@ namespace Galdedor.DesktopUI
                 }
                 else if (boolShowAdditionalText && File.Exists(this.str_FilmStripAltLogo))
                 {
-                    galdedorLogo2.Location = new System.Drawing.Point(pictureBox1.Location.X + filmStripsLeft,
+                    pictureBox1.Location = new System.Drawing.Point(pictureBox1.Location.X + filmStripsLeft,
                         pictureBox1.Location.Y + filmStripsTop);
-                    galdedorLogo2.ImageLocation = this.str_FilmStripAltLogo;
-                    galdedorLogo2.Load();
-                    galdedorLogo2.Update();
+                    pictureBox1.ImageLocation = this.str_FilmStripAltLogo;
+                    pictureBox1.Load();
+                    pictureBox1.Update();
 
                 }
             }
@@ -816,7 +816,7 @@ namespace Galdedor.DesktopUI
         public System.Drawing.Image LoadImage(string Base64ImageString)
         {
             // Convert.FromBase64String throws FormatException on input that is not valid base64.
-            using (System.IO.MemoryStream m = new System.IO.MemoryStream(Convert.FromBase64String(Base64ImageString)))
+            System.IO.MemoryStream m = new System.IO.MemoryStream(Convert.FromBase64String(Base64ImageString));
             {
                 System.Drawing.Image image = System.Drawing.Image.FromStream(m);
                 return image;

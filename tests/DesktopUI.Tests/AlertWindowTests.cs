@@ -168,6 +168,16 @@ public class AlertWindowTests
     }
 
     [Fact]
+    public void FullScreenAlertWithoutPlainTextStillShows()
+    {
+        FormDesktopAlertSS form = new FormDesktopAlertSS(new Dictionary<string, object> { { "SubjectText", "Evacuation notice" } });
+        form.ShowAlertOnFullScreen();
+        Assert.True(form.Visible);
+        Assert.Equal("", ((RichTextBox)Ui.Get(form, "rtxt_footerText")).Text);
+        form.Close();
+    }
+
+    [Fact]
     public void CustomMessageBoxAnswersWithTheButtonClicked()
     {
         foreach (string answer in new[] { "BtnYes", "BtnNo" })

@@ -176,7 +176,20 @@ namespace Galdedor.DesktopUI
         /// </summary>
         public void Reinit()
         {
+            List<Control> oldControls = new List<Control>();
+            foreach (Control ctrl in this.Controls)
+            {
+                oldControls.Add(ctrl);
+            }
             this.Controls.Clear();
+            foreach (Control ctrl in oldControls)
+            {
+                ctrl.Dispose();
+            }
+            if (components != null)
+            {
+                components.Dispose();
+            }
             InitializeComponent();
         }
 
@@ -395,7 +408,9 @@ namespace Galdedor.DesktopUI
         private void ReinitializeFormInfoMessagingCode()
         {
             log.Info("At FormInfoMessaging.ReinitializeFormInfoMessagingCode");
-            foreach (Control ctrl in this.Controls)
+            Control[] currentControls = new Control[this.Controls.Count];
+            this.Controls.CopyTo(currentControls, 0);
+            foreach (Control ctrl in currentControls)
             {
                 if (ctrl is AutoScalingRichTextBox)
                 {
@@ -889,7 +904,7 @@ namespace Galdedor.DesktopUI
                 }
                 else
                 {
-                    string pTextBodyTemplate = "<span>{0}{1}<body>{2}</body></span ";
+                    string pTextBodyTemplate = "<style>body{background-color:{BGCOLOR};color:{TEXTCOLOR};}</style>";
 
                     string Html_BG_Color = ColorTranslator.ToHtml(this.TextBackgroundColor);
                     string Html_FG_Color = ColorTranslator.ToHtml(this.TextForegroundColor);
@@ -905,12 +920,6 @@ namespace Galdedor.DesktopUI
 
                 webBrowser1.Navigating += new WebBrowserNavigatingEventHandler(webBrowser1_Navigating);
 
-                webBrowser1.Document.ContextMenuShowing += new HtmlElementEventHandler(webBrowser1_ContextMenuShowing);
-                webBrowser1.Document.MouseDown += new HtmlElementEventHandler(webBrowser1_MouseDown_2);
-                webBrowser1.Document.MouseMove += new HtmlElementEventHandler(webBrowser1_MouseMove);
-                webBrowser1.Document.MouseUp += new HtmlElementEventHandler(webBrowser1_MouseUp_2);
-
-                webBrowser1.Document.Click += new HtmlElementEventHandler(webBrowser1_Clicked);
                 if (webBrowser1.ReadyState != WebBrowserReadyState.Complete) { Application.DoEvents(); }
 
                 // The browser's own menu is turned off; webBrowser1_ContextMenuShowing decides
@@ -1025,6 +1034,22 @@ namespace Galdedor.DesktopUI
 
         private void webBrowser1_DocumentComplete(Object sender, WebBrowserDocumentCompletedEventArgs e)
         {
+            WebBrowser webBrowser1 = sender as WebBrowser;
+            if (webBrowser1 == null || webBrowser1.Document == null)
+            {
+                return;
+            }
+            webBrowser1.Document.ContextMenuShowing -= new HtmlElementEventHandler(webBrowser1_ContextMenuShowing);
+            webBrowser1.Document.MouseDown -= new HtmlElementEventHandler(webBrowser1_MouseDown_2);
+            webBrowser1.Document.MouseMove -= new HtmlElementEventHandler(webBrowser1_MouseMove);
+            webBrowser1.Document.MouseUp -= new HtmlElementEventHandler(webBrowser1_MouseUp_2);
+            webBrowser1.Document.Click -= new HtmlElementEventHandler(webBrowser1_Clicked);
+
+            webBrowser1.Document.ContextMenuShowing += new HtmlElementEventHandler(webBrowser1_ContextMenuShowing);
+            webBrowser1.Document.MouseDown += new HtmlElementEventHandler(webBrowser1_MouseDown_2);
+            webBrowser1.Document.MouseMove += new HtmlElementEventHandler(webBrowser1_MouseMove);
+            webBrowser1.Document.MouseUp += new HtmlElementEventHandler(webBrowser1_MouseUp_2);
+            webBrowser1.Document.Click += new HtmlElementEventHandler(webBrowser1_Clicked);
         }
 
         /// <summary>

@@ -269,13 +269,17 @@ namespace Galdedor.DesktopUI
         }
 
         /// <summary>
-        /// Clears every control and reruns InitializeComponent. That creates new designer controls,
-        /// a new components container and closeTimer, and subscribes the form's event handlers
-        /// again.
+        /// Clears and disposes every control and the components container, then reruns
+        /// InitializeComponent. That creates new designer controls, a new components container and
+        /// closeTimer, and subscribes the form's event handlers again.
         /// </summary>
         public void Reinit()
         {
+            Control[] oldControls = Controls.Cast<Control>().ToArray();
             Controls.Clear();
+            foreach (Control control in oldControls)
+                control.Dispose();
+            components.Dispose();
             InitializeComponent();
         }
 
@@ -482,7 +486,7 @@ namespace Galdedor.DesktopUI
            // Removes content controls of the three types, so a new layout does not stack on an old
            // one. The logo is a PictureBox too, which is why setControls adds it back afterwards.
            log.Info("Closing ....");
-            foreach (Control control in Controls)
+            foreach (Control control in Controls.Cast<Control>().ToArray())
             {
                 if (control is AutoScalingRichTextBox)
                 {
@@ -766,14 +770,7 @@ namespace Galdedor.DesktopUI
                     browser.DocumentText = header + PlainText + footer;
                 }
 
-                // Document-level handlers route clicks, drags and the context menu of the HTML
-                // into the form's own logic; browser.Document has to be non-null here.
                 browser.Navigating += browser_Navigating;
-                browser.Document.ContextMenuShowing += Document_ContextMenuShowing;
-                browser.Document.MouseDown += currentMiddle_MouseDown;
-                browser.Document.MouseMove += currentMiddle_MouseMove;
-                browser.Document.MouseUp += currentMiddle_MouseUp;
-                browser.Document.Click += Document_Click;
                 if (browser.ReadyState != WebBrowserReadyState.Complete)
                     Application.DoEvents();
                 // The browser's own menu is off; Document_ContextMenuShowing decides on the custom
@@ -896,8 +893,26 @@ namespace Galdedor.DesktopUI
                 && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps || uri.Scheme == Uri.UriSchemeMailto);
         }
 
+        /// <summary>
+        /// DocumentText replaces the document only once it has loaded, so the document-level
+        /// handlers, which route clicks, drags and the context menu of the HTML into the form's own
+        /// logic, are attached to each completed document, once.
+        /// </summary>
         private void browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
+            HtmlDocument document = ((WebBrowser)sender).Document;
+            if (document == null)
+                return;
+            document.ContextMenuShowing -= Document_ContextMenuShowing;
+            document.MouseDown -= currentMiddle_MouseDown;
+            document.MouseMove -= currentMiddle_MouseMove;
+            document.MouseUp -= currentMiddle_MouseUp;
+            document.Click -= Document_Click;
+            document.ContextMenuShowing += Document_ContextMenuShowing;
+            document.MouseDown += currentMiddle_MouseDown;
+            document.MouseMove += currentMiddle_MouseMove;
+            document.MouseUp += currentMiddle_MouseUp;
+            document.Click += Document_Click;
         }
 
         private void Document_ContextMenuShowing(object sender, HtmlElementEventArgs e)

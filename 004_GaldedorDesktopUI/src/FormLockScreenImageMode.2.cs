@@ -182,6 +182,7 @@ namespace Galdedor.DesktopUI
                 // aspect ratio.
                 Image h = resizeImage(image, picMessage.Width - 2, picMessage.Height - 2, false);
                 picMessage.Image = h;
+                image.Dispose();
             }
             // Accessible text is set after the button text so screen readers announce the
             // configured caption.
@@ -250,10 +251,12 @@ namespace Galdedor.DesktopUI
         public static FontFamily FindFontByCSSNames(string cssNames)
         {
             String[] cssNamesArray = cssNames.Split(new Char[] { ',' });
-            InstalledFontCollection ifc = new InstalledFontCollection();
-            foreach (String cssName in cssNamesArray)
-                foreach (FontFamily ff in ifc.Families)
-                    if (ff.Name == cssName.Trim()) return ff;
+            using (InstalledFontCollection ifc = new InstalledFontCollection())
+            {
+                foreach (String cssName in cssNamesArray)
+                    foreach (FontFamily ff in ifc.Families)
+                        if (ff.Name == cssName.Trim()) return ff;
+            }
             return new FontFamily("Microsoft Sans Serif");
         }
 

@@ -547,14 +547,15 @@ namespace MivoVel
         {
             string[] fonts = fontsList.Split(',');
 
-            InstalledFontCollection fc = new InstalledFontCollection();
-
-            foreach (string fN in fonts)
+            using (InstalledFontCollection fc = new InstalledFontCollection())
             {
-                foreach (FontFamily fF in fc.Families)
+                foreach (string fN in fonts)
                 {
-                    if (fF.Name == fN.Trim())
-                        return fF;
+                    foreach (FontFamily fF in fc.Families)
+                    {
+                        if (fF.Name == fN.Trim())
+                            return fF;
+                    }
                 }
             }
                         

@@ -233,20 +233,21 @@ namespace Galdedor.DesktopUI
         public static System.Drawing.FontFamily FindFontByCSSNames(string cssNames)
         {
 
-            // Names are split on every comma and only trimmed of spaces, so quoted names such as
-            // 'Verdana' keep their quotes and match no installed family.
+            // Names are split on every comma and trimmed of spaces and quotes, so a quoted name
+            // such as 'Verdana' matches the installed family Verdana.
             var availablefontnames = cssNames.Split(',');
-            System.Drawing.Text.InstalledFontCollection installed = new InstalledFontCollection();
-
-            foreach (var curavail in availablefontnames)
+            using (System.Drawing.Text.InstalledFontCollection installed = new InstalledFontCollection())
             {
-                // The caller's order decides: the first listed name that is installed wins,
-                // whatever its place among the installed families.
-                foreach (FontFamily ffy in installed.Families)
+                foreach (var curavail in availablefontnames)
                 {
-                    if (ffy.Name == curavail.Trim())
+                    // The caller's order decides: the first listed name that is installed wins,
+                    // whatever its place among the installed families.
+                    foreach (FontFamily ffy in installed.Families)
                     {
-                        return ffy;
+                        if (ffy.Name == curavail.Trim(' ', '"', '\''))
+                        {
+                            return ffy;
+                        }
                     }
                 }
             }

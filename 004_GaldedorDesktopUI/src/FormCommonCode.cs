@@ -270,17 +270,19 @@ namespace Galdedor.DesktopUI
 		public static FontFamily FindFontByCSSNames(string cssNames)
 		{
 			// Names are tried in the order they are listed. Each is trimmed of surrounding
-			// whitespace only and compared with ordinal string equality against installed family
-			// names. The first installed match is returned.
+			// whitespace and quotes and compared with ordinal string equality against installed
+			// family names. The first installed match is returned.
 			string[] fonts = cssNames.Split(',');
-			System.Drawing.Text.InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection();
-			foreach (string fontname in fonts)
+			using (System.Drawing.Text.InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection())
 			{
-				foreach (FontFamily family in installedFonts.Families)
+				foreach (string fontname in fonts)
 				{
-					if (family.Name == fontname.Trim())
+					foreach (FontFamily family in installedFonts.Families)
 					{
-						return family;
+						if (family.Name == fontname.Trim(' ', '"', '\''))
+						{
+							return family;
+						}
 					}
 				}
 			}

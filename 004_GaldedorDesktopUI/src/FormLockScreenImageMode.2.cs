@@ -189,8 +189,8 @@ namespace Galdedor.DesktopUI
             cmdDismiss.AccessibleDescription = "a button which reads: "+cmdDismiss.Text+", pushing this button will dismiss this notification";
             cmdDismiss.AccessibleName = cmdDismiss.Text+ " button";
             cmdDismiss.AccessibleRole = AccessibleRole.Alert;
-            // First read as Unix milliseconds, then as a date string. If both fail, the default
-            // DateTime value is shown.
+            // First read as Unix milliseconds, then as a date string. If both fail, the received
+            // text is shown as given.
             if (!String.IsNullOrEmpty(mMessageRecievedTime))
             {
                 DateTime received;
@@ -210,7 +210,7 @@ namespace Galdedor.DesktopUI
 	                }
                     
                 }
-                richSubject.Text="Received " + received.ToString();
+                richSubject.Text="Received " + (received == new DateTime() ? mMessageRecievedTime : received.ToString());
             }
             // Centers the button in the panel. The subject then fills the space from its left edge
             // up to the button, plus 15. For example, panel 1024 and button 253 give X = 385;
@@ -244,9 +244,9 @@ namespace Galdedor.DesktopUI
 
         /// <summary>
         /// Takes a comma-separated list such as "Segoe UI, Arial". The first name in list order
-        /// that matches an installed family exactly, after trimming and case-sensitively, wins. If
-        /// none match, Microsoft Sans Serif is used. A null list throws here; SetControlFontFamily
-        /// catches it.
+        /// that matches an installed family exactly, after trimming spaces and quotes and
+        /// case-sensitively, wins. If none match, Microsoft Sans Serif is used. A null list throws
+        /// here; SetControlFontFamily catches it.
         /// </summary>
         public static FontFamily FindFontByCSSNames(string cssNames)
         {
@@ -255,7 +255,7 @@ namespace Galdedor.DesktopUI
             {
                 foreach (String cssName in cssNamesArray)
                     foreach (FontFamily ff in ifc.Families)
-                        if (ff.Name == cssName.Trim()) return ff;
+                        if (ff.Name == cssName.Trim(' ', '"', '\'')) return ff;
             }
             return new FontFamily("Microsoft Sans Serif");
         }

@@ -244,6 +244,7 @@ namespace Galdedor.DesktopUI
                 // stays visible.
                 var _img = resizeImage(img, picIndicator.Width - 2, picIndicator.Height - 2, false);
                 picIndicator.Image = _img;
+                img.Dispose();
             }
             #endregion
 
@@ -272,14 +273,16 @@ namespace Galdedor.DesktopUI
                     try
                     {
                         // If the value isn't a whole number, it is parsed as a date string. If
-                        // both attempts fail, dt keeps default(DateTime) and that value is what
-                        // gets shown.
+                        // both attempts fail, the received text is shown as given.
                         dt = DateTime.Parse(strLockScreenMessageRecievedTime.ToString());
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        _log.Error("Received Time: " + strLockScreenMessageRecievedTime + ", Exception: " + ex.Message);
+                    }
                 }
 
-                rtTimeStamp.Text = "Received at : " + dt.ToString();
+                rtTimeStamp.Text = "Received at : " + (dt == default(DateTime) ? strLockScreenMessageRecievedTime : dt.ToString());
             }
 
             #endregion
@@ -338,13 +341,14 @@ namespace Galdedor.DesktopUI
             /* Breaks a string like '"Segoe UI", Verdana, "Sans Serif"' into possible fall backs */
             string[] cssNameArray = cssNames.Split(new char[] { ',' });
             // Each candidate is compared exactly (case-sensitive) with the installed family names
-            // after trimming spaces. The first installed name in list order wins.
-            InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection();
-
-            foreach (string cssName in cssNameArray)
+            // after trimming spaces and quotes. The first installed name in list order wins.
+            using (InstalledFontCollection installedFonts = new System.Drawing.Text.InstalledFontCollection())
             {
-                foreach (FontFamily fontName in installedFonts.Families)
-                    if (fontName.Name == cssName.Trim()) return fontName;
+                foreach (string cssName in cssNameArray)
+                {
+                    foreach (FontFamily fontName in installedFonts.Families)
+                        if (fontName.Name == cssName.Trim(' ', '"', '\'')) return fontName;
+                }
             }
 
             // Used when none of the listed names is installed.
@@ -630,12 +634,13 @@ namespace Galdedor.DesktopUI
         /// <param name="keyData"></param>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Each comma-separated entry is matched as a substring of the key name. For example,
-            // "Escape" matches Keys.Escape, and with a modifier held the name reads like "F4,
-            // Alt". Because KeyPreview is on, this works whatever control has focus.
+            // Each comma-separated entry, trimmed, is matched as a whole name within the key
+            // name. For example, "Escape" matches Keys.Escape, and with a modifier held the name
+            // reads like "F4, Alt", which "F4" and "Alt" match. An empty entry matches no key.
+            // Because KeyPreview is on, this works whatever control has focus.
             if (!string.IsNullOrEmpty(strLockScreenDismissKeys))
                 foreach (string strDismissKey in strLockScreenDismissKeys.Split(new char[] { ',' }))
-                    if (keyData.ToString().Contains(strDismissKey))
+                    if (strDismissKey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), strDismissKey.Trim()) >= 0)
                     {
                         OnDismissed(EventArgs.Empty);
                         // Returning true consumes the key, so no control sees it after dismissal.

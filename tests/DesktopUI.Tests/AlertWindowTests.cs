@@ -141,6 +141,19 @@ public class AlertWindowTests
     }
 
     [Fact]
+    public void LockScreenDismissesOnEachListedKeyAndNoOther()
+    {
+        FormLockScreenImageMode form = new FormLockScreenImageMode("42", "Acknowledge", "#00FF00", "#00AA00", "#000000", "Arial",
+            "", "", "", "F1, F5,", true);
+        bool dismissed = false;
+        form.Dismissed += (sender, e) => dismissed = true;
+        Ui.Press(form, Keys.F10);
+        Assert.False(dismissed);
+        Ui.Press(form, Keys.F5);
+        Assert.True(dismissed);
+    }
+
+    [Fact]
     public void FullScreenAlertShowsTheSettingsOverItsLayoutAndDismisses()
     {
         Dictionary<string, object> settings = new Dictionary<string, object>

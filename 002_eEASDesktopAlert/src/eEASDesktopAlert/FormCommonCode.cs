@@ -260,15 +260,16 @@ using System.Windows.Forms;
         {
             var fontnames = fontName.Split(new char[] { ',' });
 
-            var installedFontCollection = new InstalledFontCollection();
-
-            foreach (var fontname in fontnames)
+            using (var installedFontCollection = new InstalledFontCollection())
             {
-                foreach (var family in installedFontCollection.Families)
+                foreach (var fontname in fontnames)
                 {
-                    if (family.Name == fontname.Trim())
+                    foreach (var family in installedFontCollection.Families)
                     {
-                        return family;
+                        if (family.Name == fontname.Trim())
+                        {
+                            return family;
+                        }
                     }
                 }
             }

@@ -90,10 +90,14 @@ namespace Galdedor.DesktopUI
             base.ScrollDistance = ScrollSpeed;            
             System.Drawing.FontFamily family = System.Drawing.FontFamily.GenericSansSerif;
             SetControlColors(this.TextForegroundColor, this.TextBackgroundColor);
-            Font testFont = new Font(family, 10);
-            // The font is sized to fill 90% of the stored client height, clamped to 6–60. For
-            // example, the default 50 pixels targets 45.
-            int fontSize = BR.AutoScaling.ScalingUtils.getFontSizeForPixelHeight(this.CreateGraphics(), testFont, Convert.ToInt32(mClientHeightPixels * 0.90d), 6, 60);
+            int fontSize;
+            using (Font testFont = new Font(family, 10))
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                // The font is sized to fill 90% of the stored client height, clamped to 6–60. For
+                // example, the default 50 pixels targets 45.
+                fontSize = BR.AutoScaling.ScalingUtils.getFontSizeForPixelHeight(graphics, testFont, Convert.ToInt32(mClientHeightPixels * 0.90d), 6, 60);
+            }
             base.TickerFont = new Font(family, fontSize);            
             Screen activeScreen = Screen.PrimaryScreen;
             // The default -1, and 0, keep the primary screen.
@@ -108,7 +112,7 @@ namespace Galdedor.DesktopUI
             switch (this.DisplayCorner)
             {
                 case FormCommonCode.Corner.Center:
-                    this.Location = new Point((surface.Width - this.Width) / 2, (surface.Height - this.Height) / 2);
+                    this.Location = new Point(surface.Left + (surface.Width - this.Width) / 2, surface.Top + (surface.Height - this.Height) / 2);
                     break;
                 case FormCommonCode.Corner.TopLeft:
                     this.Location = new Point(surface.Left, surface.Top);
@@ -172,7 +176,7 @@ namespace Galdedor.DesktopUI
                     string foundUrl = string.Empty;
                     try
                     {
-                        foundUrl = matcher.Groups[1].Value;
+                        foundUrl = matcher.Value;
                         urls.Add(foundUrl);
 
                     }

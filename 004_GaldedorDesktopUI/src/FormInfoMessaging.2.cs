@@ -1731,11 +1731,11 @@ namespace Galdedor.DesktopUI
                 string[] dismisskeysarray = DismissKeys.Split(new char[] { ',' });
                 foreach (String singledkey in dismisskeysarray)
                 {
-                        // Matching is by substring of the Keys name, not by equality. With
-                        // DismissKeys "Escape,S", the entry "S" also matches Shift+A, whose name
-                        // is "A, Shift". An entry that trims to empty, as after a trailing comma,
-                        // is contained in every name, so any key that reaches here dismisses.
-                        if(keyData.ToString().Contains( singledkey.Trim()))
+                        // Matching is by whole name within the Keys name. With DismissKeys
+                        // "Escape,S", the entry "S" matches S but not Shift+A, whose name is "A,
+                        // Shift". An entry that trims to empty, as after a trailing comma, matches
+                        // no key.
+                        if(singledkey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), singledkey.Trim()) >= 0)
                         {
                             log.Info("At FormInfoMessaging., keydata:" + keyData.ToString() + ", found dismiss key");
                             this.btnDismiss_Click1(null, null);

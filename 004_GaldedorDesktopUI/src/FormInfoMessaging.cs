@@ -1752,9 +1752,9 @@ namespace Galdedor.DesktopUI
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Each comma-separated entry, trimmed, is matched as a substring of
-            // keyData.ToString(). Escape matches Escape, Control matches Ctrl+Enter ("Return,
-            // Control"), and F1 also matches F10 to F12. An empty entry, as in A,,B, matches every
+            // Each comma-separated entry, trimmed, is matched as a whole name within
+            // keyData.ToString(). Escape matches Escape, and Control matches Ctrl+Enter ("Return,
+            // Control"), but F1 does not match F10 to F12. An empty entry, as in A,,B, matches no
             // key. A matched key is consumed even during the lockout; unmatched keys go to the
             // base class.
             if (!string.IsNullOrEmpty(DismissKeys))
@@ -1764,7 +1764,7 @@ namespace Galdedor.DesktopUI
                 string[] vkeys = DismissKeys.Split(',');
                 foreach (string vkey in vkeys)
                 {
-                    if (keyData.ToString().Contains(vkey.Trim()))
+                    if (vkey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), vkey.Trim()) >= 0)
                     {
                         if (!this.closeTimer.Enabled)
                         {

@@ -74,9 +74,9 @@ namespace Galdedor.DesktopUI
                 logger.Debug("keyData: " + keyData.ToString());
                 foreach (String x in this.DismissKeys.Split(','))
                 {
-                    // Matching is by substring of the Keys text, so an entry "A" also fires on "A,
-                    // Control". An empty entry, as left by a trailing comma, matches every key.
-                    if (keyData.ToString().Contains(x.Trim()))
+                    // Matching is by whole name within the Keys text, so an entry "A" also fires on "A,
+                    // Control". An empty entry, as left by a trailing comma, matches no key.
+                    if (x.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), x.Trim()) >= 0)
                     {
                         logger.Info("keyData: " + keyData.ToString() + "' was pressed");
                         this.OnDismissed(EventArgs.Empty);
@@ -123,7 +123,12 @@ namespace Galdedor.DesktopUI
             // Target glyph height is 90% of the bar height, rounded to even: 50 px gives 45, 25 px
             // gives 22.5 and so 22. ClientHeight must be set before this call, or the 50 px
             // default is used.
-            int specFontSize = ScalingUtils.getFontSizeForPixelHeight(this.CreateGraphics(), tmpFont, Convert.ToInt32(this.clientHeightUsed * 0.90), 6, 60);
+            int specFontSize;
+            using (Graphics g = this.CreateGraphics())
+            {
+                specFontSize = ScalingUtils.getFontSizeForPixelHeight(g, tmpFont, Convert.ToInt32(this.clientHeightUsed * 0.90), 6, 60);
+            }
+            tmpFont.Dispose();
             this.TickerFont = new System.Drawing.Font(fontFamily, specFontSize);
 
             Screen screen = Array.Find(Screen.AllScreens, s => s.DeviceName == screenDeviceName) ?? Screen.PrimaryScreen;
@@ -148,7 +153,7 @@ namespace Galdedor.DesktopUI
             switch (DisplayCorner)
             {
                 case FormCommonCode.Corner.Center:
-                    this.Location = new System.Drawing.Point((wa.Width - this.Width) / 2, (wa.Height - this.Height) / 2);
+                    this.Location = new System.Drawing.Point(wa.Left + (wa.Width - this.Width) / 2, wa.Top + (wa.Height - this.Height) / 2);
                     break;
                 case FormCommonCode.Corner.TopLeft:
                     this.Location = new System.Drawing.Point(wa.Left, wa.Top);
@@ -282,6 +287,7 @@ namespace Galdedor.DesktopUI
                         foreach (string word in this.PlainText.Split(' '))
                         {
                             if (word.ToLower().IndexOf("http://") >= 0 ||
+                                word.ToLower().IndexOf("https://") >= 0 ||
                                 word.ToLower().IndexOf("http%3a%2f%2f") >= 0 ||
                                 word.ToLower().IndexOf("%5ctemp%5c") >= 0)
                             {

@@ -49,6 +49,15 @@ public class AlertWindowTests
     }
 
     [Fact]
+    public void TickerLinksEachSecureLinkOfAMessageWithSeveral()
+    {
+        FormAlertHistory.FormInfoMessagingAlert(Ui.Alert("See https://a.example/x and https://b.example/y"), true, 0, true, 0, 0, "Escape", true, true);
+        FormTickerMode ticker = Ui.Open<FormTickerMode>();
+        Assert.Equal(new[] { new Uri("https://a.example/x"), new Uri("https://b.example/y") }, ticker.TickerItems.Where(i => i.Link != null).Select(i => i.Link));
+        Ui.Press(ticker, Keys.Escape);
+    }
+
+    [Fact]
     public void SpokenAlertSpeaksUntilItIsDismissed()
     {
         JavaProperties props = Ui.Alert("Shelter in place");

@@ -98,6 +98,7 @@ namespace Galdedor.DesktopUI
 				GaldedorDesktopContactForm.log.Info("GaldedorDesktopContactForm() :: No event, because this is interface, and currently we are on Windows logon screen where we do not have access to Programdata.");
 				new GaldedorTaskbarNotifier(tipType: 1).Show(LocalizedStrings.LocalizedText010());
 				this.Close();
+				return;
 			}
 
 			try
@@ -127,9 +128,11 @@ namespace Galdedor.DesktopUI
 					}
 					// Measures the instruction in 18 px Arial on a 1×1 bitmap, so no window handle
 					// is needed yet.
-					using (g = Graphics.FromImage((Image)new Bitmap(1, 1)))
+					using (Bitmap measureBitmap = new Bitmap(1, 1))
+					using (Font measureFont = new Font("Arial", 18f, FontStyle.Regular, GraphicsUnit.Pixel))
+					using (g = Graphics.FromImage((Image)measureBitmap))
 					{
-						SizeF stringSize = g.MeasureString(text, new Font("Arial", 18f, FontStyle.Regular, GraphicsUnit.Pixel));
+						SizeF stringSize = g.MeasureString(text, measureFont);
 						// A short instruction widens the form to its text width plus 600. Example:
 						// text 300 px wide gives Width 900. Longer text keeps the designer width.
 						if (stringSize.Width < 500f)
@@ -173,9 +176,16 @@ namespace Galdedor.DesktopUI
 					this.WindowState = FormWindowState.Maximized;
 				}
 				GaldedorDesktopContactForm.log.Debug((object)("Form Dimensions : " + this.Height.ToString() + " , " + this.Width.ToString()));
-				// The click handler is attached to the document that exists after LoadContactForm.
-				// If Document is null, the NullReferenceException lands in the catch below.
-				this.wbWebbrowser1.Document.Click += new HtmlElementEventHandler(this.ActiveElement);
+				// The click handler is attached to each document that finishes loading, so the
+				// generated page that replaces the interim one receives it.
+				this.wbWebbrowser1.DocumentCompleted += (s, ev) =>
+				{
+					if (this.wbWebbrowser1.Document != null)
+					{
+						this.wbWebbrowser1.Document.Click -= new HtmlElementEventHandler(this.ActiveElement);
+						this.wbWebbrowser1.Document.Click += new HtmlElementEventHandler(this.ActiveElement);
+					}
+				};
 			}
 			catch (Exception ex)
 			{
@@ -305,12 +315,12 @@ namespace Galdedor.DesktopUI
 								var firstNameLower = Char.ToLowerInvariant(fieldName[0]);
 								fieldName = firstNameLower.ToString() + fieldName.Substring(1);
 								htmlDocument.GetElementById(id3).Children[1].GetAttribute("selected");
-								// Every option with a non-empty selected attribute contributes its
-								// value, joined by commas. Example: options "A" and "B" selected
-								// give "A,B".
+								// Every option whose selected property is neither empty nor false
+								// contributes its value, joined by commas. Example: options "A"
+								// and "B" selected give "A,B".
 								foreach (HtmlElement item in htmlDocument.GetElementById(id3).Children)
 								{
-									if(item.GetAttribute("selected").ToString() != "")
+									if(item.GetAttribute("selected").ToString() != "" && !string.Equals(item.GetAttribute("selected").ToString(), "false", StringComparison.OrdinalIgnoreCase))
 									{
 										if (text3 != string.Empty)
 										{
@@ -581,10 +591,10 @@ namespace Galdedor.DesktopUI
 
 						foreach (Option option in field.options)
 						{
-							// An option is marked using a substring test on the stored
+							// An option is marked when it equals one of the values in the stored
 							// comma-joined string. Example: stored "A,B" marks options "A" and
 							// "B".
-							if (checkedValues.Contains(option.optionValue.ToString()))
+							if (checkedValues.Split(',').Contains(option.optionValue.ToString()))
 							{
 								html = html + StringLookup.js(-1087846596) + x.ToString() + optionCounter.ToString() + StringLookup.js(-1087846562) + option.id.ToString() + StringLookup.js(-1087846548);
 							}
@@ -965,13 +975,15 @@ namespace Galdedor.DesktopUI
 		{
 			try
 			{
-				Graphics graphics = this.CreateGraphics();
-				float CenterTitle = (float)(this.Width / 2) - graphics.MeasureString(this.Text.Trim(), this.Font).Width / 2f;
-				double spaceWidth = (double)(graphics.MeasureString("-", this.Font).Width);
-				string SpaceCharacter = "-";
-				for (double index = 0.0; index + spaceWidth < (double)CenterTitle; index += spaceWidth)
-					SpaceCharacter += "-";
-				this.Text = SpaceCharacter + this.Text.Trim();
+				using (Graphics graphics = this.CreateGraphics())
+				{
+					float CenterTitle = (float)(this.Width / 2) - graphics.MeasureString(this.Text.Trim(), this.Font).Width / 2f;
+					double spaceWidth = (double)(graphics.MeasureString("-", this.Font).Width);
+					string SpaceCharacter = "-";
+					for (double index = 0.0; index + spaceWidth < (double)CenterTitle; index += spaceWidth)
+						SpaceCharacter += "-";
+					this.Text = SpaceCharacter + this.Text.Trim();
+				}
 			}
 			catch
 			{

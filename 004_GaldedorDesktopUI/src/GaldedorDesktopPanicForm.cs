@@ -195,8 +195,14 @@ namespace Galdedor.DesktopUI
                 log.Debug("this.height:" + this.Height + ",this.Width:" + this.Width);
 
                 // Every click anywhere on the page runs the handler, which decides by the clicked
-                // element what to do.
+                // element what to do. The generated page may still replace the document above once
+                // it loads, so the handler is attached again to each document that completes.
                 browser.Document.Click += ActiveDocument_Click;
+                browser.DocumentCompleted += (s, ev) =>
+                {
+                    browser.Document.Click -= ActiveDocument_Click;
+                    browser.Document.Click += ActiveDocument_Click;
+                };
 
             }
             catch (Exception e)
@@ -432,10 +438,10 @@ namespace Galdedor.DesktopUI
 
                             foreach (HtmlElement dc in mformhtmldoc.GetElementById(element.Id).Children)
                             {
-                                // An option counts as selected when its selected attribute reads
-                                // as anything other than "undefined"; texts are joined with
-                                // commas, for example "A,B".
-                                if (dc.GetAttribute("selected").ToString() != "undefined")
+                                // An option counts as selected when its selected property reads
+                                // as anything other than "undefined" or false; texts are joined
+                                // with commas, for example "A,B".
+                                if (dc.GetAttribute("selected").ToString() != "undefined" && !string.Equals(dc.GetAttribute("selected").ToString(), "false", StringComparison.OrdinalIgnoreCase))
                                 {
                                     if (fieldValueToSend != string.Empty)
                                     {
@@ -703,6 +709,7 @@ namespace Galdedor.DesktopUI
                 // Uses the whole window width, border included, so the centring is approximate.
                 double startingPoint = this.Width / 2 - g.MeasureString(this.Text.Trim(), this.Font).Width / 2f;
                 spaceWidth = g.MeasureString(" ", this.Font).Width;
+                g.Dispose();
                 padding = " ";
                 for (padWidth = 0d; padWidth + spaceWidth < startingPoint; padWidth += spaceWidth)
                 {

@@ -109,7 +109,7 @@ namespace Galdedor.DesktopUI
                 GaldedorConfigurations configs = GaldedorDesktopCommon.galdedorConfigurations;
 
                 this.IsLockScreenForm = IsLockScreen;
-                this.IsLockScreenForm = IsLogonScreen;
+                this.IsLogonScreenForm = IsLogonScreen;
                 //Here PanicButtonItemId, this items will be used from frontend to use actual PanicButtonItemId
                 this.PanicButtonItemId = PanicButtonItemId;
 
@@ -135,12 +135,15 @@ namespace Galdedor.DesktopUI
                     }
                     // A 1x1 bitmap gives a Graphics object for measuring text without drawing on
                     // the window.
+                    Bitmap measureBitmap = new Bitmap(1, 1);
                     Graphics g = Graphics.FromImage(
-                                new Bitmap(1, 1));
+                                measureBitmap);
 
                     try
                     {
-                        SizeF dimensions = g.MeasureString(instruction, new Font("Open Sans", 18f, FontStyle.Regular, GraphicsUnit.Pixel));
+                        SizeF dimensions;
+                        using (Font measureFont = new Font("Open Sans", 18f, FontStyle.Regular, GraphicsUnit.Pixel))
+                            dimensions = g.MeasureString(instruction, measureFont);
 
                         // Example: instruction measuring 300 px makes the width 900, then the
                         // height becomes 680 + 900/50 = 698. Text 500 px or wider keeps the
@@ -152,10 +155,11 @@ namespace Galdedor.DesktopUI
                     }
                     finally
                     {
-                        // Disposed in finally so the Graphics is released even when measuring
-                        // throws.
+                        // Disposed in finally so the Graphics and bitmap are released even when
+                        // measuring throws.
                         if (g != null)
                             ((IDisposable)g).Dispose();
+                        measureBitmap.Dispose();
                     }
 
                 }
@@ -538,7 +542,7 @@ namespace Galdedor.DesktopUI
         private void AlertNotificationCall(HtmlDocument mformhtmldoc, string responseMessage, string strDateTime)
         {
             // Replaces the form page with the response message while the alert is sent.
-            this.browser.DocumentText = responseMessage;
+            this.Invoke(new Action(() => { this.browser.DocumentText = responseMessage; }));
 
             string decryptedCredentials = string.Empty;
 

@@ -150,10 +150,12 @@ namespace Galdedor.DesktopUI
                     }
                     // A 1x1 bitmap provides a Graphics object for measuring text without depending
                     // on the form's window handle.
-                    using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
+                    using (Bitmap measureBitmap = new Bitmap(1, 1))
+                    using (Graphics g = Graphics.FromImage(measureBitmap))
+                    using (Font measureFont = new Font(StringLookup.js(-1087845877), 18, FontStyle.Regular, GraphicsUnit.Pixel))
                     {
                         // Customize window to size of the instruction text
-                        SizeF messageSize = g.MeasureString(instructionmsg, new Font(StringLookup.js(-1087845877), 18, FontStyle.Regular, GraphicsUnit.Pixel));
+                        SizeF messageSize = g.MeasureString(instructionmsg, measureFont);
                         // For short instructions the width follows the text. A measured width of
                         // 300 gives, by default, Width 1070 and Height 450 + 1070 / 5 = 664; for
                         // the two listed languages it gives Width 1180 and Height 450 + 1180 / 6 =
@@ -219,10 +221,16 @@ namespace Galdedor.DesktopUI
                 }
 
                 mLog.Debug(StringLookup.js(-1087845761) + this.Height.ToString() + StringLookup.js(-1087845493) + this.Width.ToString());
-                // Subscribes to whatever document the control holds right after createHTML; if
-                // Document is null at this point, the exception reaches the outer catch and the
-                // generic error notice is shown.
-                webBrowser1.Document.Click += webDocument_Click;
+                // Subscribes to each document once it has finished loading, because the generated
+                // page loads asynchronously after createHTML.
+                webBrowser1.DocumentCompleted += (s, args) =>
+                {
+                    if (webBrowser1.Document != null)
+                    {
+                        webBrowser1.Document.Click -= webDocument_Click;
+                        webBrowser1.Document.Click += webDocument_Click;
+                    }
+                };
             }
             catch (Exception ex)
             {
@@ -306,9 +314,8 @@ namespace Galdedor.DesktopUI
 
         /// <summary>
         /// Loads server-side override settings and copies two named entries into presetalert and
-        /// presetdescription. A non-success status leaves the defaults. A missing name makes
-        /// FirstOrDefault return null, so the value access throws and GetPresetDetailsForHTML's
-        /// catch handles it.
+        /// presetdescription. A non-success status leaves the defaults, and a missing name leaves
+        /// that entry's default.
         /// </summary>
         private void getSettingDetails()
         {
@@ -321,8 +328,14 @@ namespace Galdedor.DesktopUI
 
                 PresetOverRideSettings sentbyTechnician = comSettings.Where(conmSetting => conmSetting.name == "PRESET_SENT_BY_TECHNICIAN").FirstOrDefault();
                 PresetOverRideSettings sendbuttonRedText = comSettings.Where(conmSetting => conmSetting.name == "SEND_BUTTON_RED_TEXT").FirstOrDefault();
-                presetalert = sentbyTechnician.value;
-                presetdescription = sendbuttonRedText.value;
+                if (sentbyTechnician != null)
+                {
+                    presetalert = sentbyTechnician.value;
+                }
+                if (sendbuttonRedText != null)
+                {
+                    presetdescription = sendbuttonRedText.value;
+                }
             }
 
         }
@@ -691,10 +704,14 @@ namespace Galdedor.DesktopUI
         /// </summary>
         private void webCallBack_DocCompleted(HtmlDocument e, string iframeHtml,string sendButtonText)
         {
-            var htmlContent = e.GetElementById(StringLookup.js(-1087837480))?.InnerText;
+            string htmlContent = null;
             // Replaces the browser content with the string the page script returned before the
-            // send started.
-            webBrowser1.DocumentText = iframeHtml;
+            // send started; the document and the browser are used on the UI thread.
+            this.Invoke(new System.Action(() =>
+            {
+                htmlContent = e.GetElementById(StringLookup.js(-1087837480))?.InnerText;
+                webBrowser1.DocumentText = iframeHtml;
+            }));
 
             // Appending this suffix, and prepending the prefix below, turns the fragment into text
             // that parses as a JSON object.
@@ -992,9 +1009,14 @@ namespace Galdedor.DesktopUI
                 System.Drawing.Graphics g;
                 g = this.CreateGraphics();
                 string text = string.Empty;
-                double w = (this.Width / 2) - ((g.MeasureString(this.Text.Trim(), this.Font).Width) / 2);
+                double w;
+                double wspace;
+                using (g)
+                {
+                    w = (this.Width / 2) - ((g.MeasureString(this.Text.Trim(), this.Font).Width) / 2);
 
-                double wspace = g.MeasureString(StringLookup.js(-1087845176), this.Font).Width;
+                    wspace = g.MeasureString(StringLookup.js(-1087845176), this.Font).Width;
+                }
                 text = StringLookup.js(-1087845176);
                 for (double k = 0; k + wspace < w; k = k + wspace)
                 {

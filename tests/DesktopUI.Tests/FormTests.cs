@@ -101,4 +101,20 @@ public class FormTests : IDisposable
             form.Dispose();
         }
     }
+
+    [Fact]
+    public void PresetDetailsLoadWhenTheServerLacksOneOfItsSettings()
+    {
+        using (LocalServer server = new LocalServer((request, body) => request.Url.AbsolutePath.EndsWith("p7")
+            ? "{\"id\":\"p7\",\"name\":\"Lockdown\",\"galdedorMessage\":{\"text\":\"Lock all doors now\"}}"
+            : "[{\"id\":\"t1\",\"presetTypeId\":1,\"name\":\"PRESET_SENT_BY_TECHNICIAN\",\"value\":\"Sent by the technician\"}]"))
+        {
+            PanicButton button = new PanicButton { GaldedorServerHostname = server.Url, mMessageMonitor = new MessageMonitorCXF(), PanicButtonCustomParameters = "" };
+            GaldedorDesktopPresetForm form = new GaldedorDesktopPresetForm(button);
+            string[] details = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<string[]>(
+                new GaldedorDesktopPresetForm.ScriptManager(form, "").getPresetDetails("p7", ""));
+            Assert.Equal(new[] { "Sent by the technician", "Lock all doors now" }, details.Take(2));
+            form.Dispose();
+        }
+    }
 }

@@ -38,7 +38,7 @@ namespace Galdedor.DesktopUI
                     val = HttpUtility.HtmlEncode(val);
                     if (var.Contains(GlassDesktopApp.Constants.CommMessage.HTMLVAR_NAME_MSBBR))
                     {
-                        val = msbr(val);
+                        val = msbr(val.Replace("&lt;br&gt;", "<br>"));
                     }
                     html = html.Replace(match.Groups[0].Value, val);
 
@@ -96,7 +96,7 @@ namespace Galdedor.DesktopUI
                     val = HttpUtility.HtmlEncode(val);
                     if (var.Contains(GlassDesktopApp.Constants.CommMessage.HTMLVAR_NAME_MSBBR))
                     {
-                        val = msbr(val);
+                        val = msbr(val.Replace("&lt;br&gt;", "<br>"));
                     }
                     htmlTemplate = htmlTemplate.Replace(match.Groups[0].Value, val);
 

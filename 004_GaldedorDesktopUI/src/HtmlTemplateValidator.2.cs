@@ -257,7 +257,7 @@ namespace Galdedor.DesktopUI
                     }
 
                     //take out the about properties
-                    string sAddtlPropsCleanedForMessage = sAddtlProps.Replace(sAbout, string.Empty);
+                    string sAddtlPropsCleanedForMessage = String.IsNullOrEmpty(sAbout) ? sAddtlProps : sAddtlProps.Replace(sAbout, string.Empty);
                     sInput = GlassDesktopApp.Constants.CommMessage.HTML_TEMPLATE_SIG_INPUT_PREFIX + sAddtlPropsCleanedForMessage;
                     //validate the signature
                     string sSignatureData = pProps.GetProperty(GlassDesktopApp.Constants.CommMessage.HTML_TEMPLATE_SIG, String.Empty);

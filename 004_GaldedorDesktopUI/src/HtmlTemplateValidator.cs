@@ -128,9 +128,8 @@ namespace Galdedor.DesktopUI
                 {
                     if (!match.Value.ToLower().Contains("base64"))
                     {
-                        // Dictionary.Add throws on a repeated identical match, which lands in the
-                        // catch and returns the template unchanged.
-                        temp.Add(match.Value, match.Value.Replace("ata:", "ata:;base64,"));
+                        // A repeated identical match simply maps to the same replacement.
+                        temp[match.Value] = match.Value.Replace("ata:", "ata:;base64,");
                     }
                 }
                 if (temp != null && temp.Count > 0)
@@ -236,7 +235,7 @@ namespace Galdedor.DesktopUI
                         {
                             try
                             {
-                                pathSegments = match.Groups[0].Value.Split(new char[] { '/' });
+                                pathSegments = fileNameMatch.Groups[0].Value.Split(new char[] { '/' });
                                 if (pathSegments.Length > 1)
                                 {
                                     imageToBeUpdated = @"Galdedor_Logo_" + pathSegments[pathSegments.Length - 2] + @".txt";
@@ -365,7 +364,7 @@ namespace Galdedor.DesktopUI
                     }
 
                     // Needed to strip the signature out for certificate validation and the signature validator check later.
-                    string signedAboveHtml = htmlTemplate.Replace(signComponentStr, string.Empty);
+                    string signedAboveHtml = String.IsNullOrEmpty(signComponentStr) ? htmlTemplate : htmlTemplate.Replace(signComponentStr, string.Empty);
 
                     // Variable used to build cert and signature protocol
                     pHtmlTemplateBase64 = @"data:application/x-java-archive;base64," + signedAboveHtml;

@@ -47,9 +47,9 @@ namespace Galdedor.DesktopUI
             dsConfigData.Tables["Configuration"].Columns.Add("ColumnName");
             dsConfigData.Tables["Configuration"].Columns.Add("ColumnData");
 
-            // The directory path has no trailing separator, so the file name is appended directly
-            // to it.
-            xmlDoc.Load(configurationFilePath + "DesktopUiConfig.xml");
+            // The directory path has no trailing separator, so the file name is joined to it with
+            // a separator.
+            xmlDoc.Load(Path.Combine(configurationFilePath, "DesktopUiConfig.xml"));
 
             // Absolute paths with different roots: only the one matching the document element
             // returns nodes. A prop without a key attribute throws.

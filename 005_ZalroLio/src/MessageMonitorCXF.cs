@@ -811,7 +811,7 @@ namespace ZalroLio
                 // The response values are read even when the message text is absent. So polling
                 // interval and validity flags are refreshed on every poll, including polls that
                 // return null.
-                this.setLegacySoapServiceProperties(aMsgProps.GetProperty("responseProperties.params.pollingInterval"), aMsgProps.GetProperty("responseProperties.params.validId"), aMsgProps.GetProperty("responseProperties.params.validVersion"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validAuthCode"), aMsgProps.GetProperty("responseProperties.params.sendLogToken"));
+                this.setLegacySoapServiceProperties(aMsgProps.GetProperty("responseProperties.params.pollingInterval"), aMsgProps.GetProperty("responseProperties.params.validId"), aMsgProps.GetProperty("responseProperties.params.validVersion"), aMsgProps.GetProperty("responseProperties.params.foundToken"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validAuthCode"), aMsgProps.GetProperty("responseProperties.params.sendLogToken"));
             }
             return jPropertiesReturn;
         }
@@ -1195,7 +1195,7 @@ namespace ZalroLio
 
                            aMessage = getMessageFromHashtableAdvanced(aMsgProps);
 
-                           this.setLegacySoapServiceProperties(aMsgProps.GetProperty("responseProperties.params.pollingInterval"), aMsgProps.GetProperty("responseProperties.params.validId"), aMsgProps.GetProperty("responseProperties.params.validVersion"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validAuthCode"), aMsgProps.GetProperty("responseProperties.params.sendLogToken"));
+                           this.setLegacySoapServiceProperties(aMsgProps.GetProperty("responseProperties.params.pollingInterval"), aMsgProps.GetProperty("responseProperties.params.validId"), aMsgProps.GetProperty("responseProperties.params.validVersion"), aMsgProps.GetProperty("responseProperties.params.foundToken"), aMsgProps.GetProperty("responseProperties.params.validToken"), aMsgProps.GetProperty("responseProperties.params.validAuthCode"), aMsgProps.GetProperty("responseProperties.params.sendLogToken"));
                        }
                 } else if (AllowLegacySoapSupport)
                 {

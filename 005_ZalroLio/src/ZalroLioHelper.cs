@@ -39,6 +39,7 @@ namespace ZalroLio
             {
                 proxy.RequestSoapContext.Security.Tokens.Add(new UsernameToken(username, password, PasswordOption.SendHashed));
             }
+            proxy.Url = mDefaultGaldedorMiddlewareMonitorServiceURL;
             return proxy;
         }
     }

@@ -56,7 +56,7 @@ public sealed partial class MainForm : Form
   private string pendingScreenSaverName = string.Empty;
   private string runningScreenSaverName = string.Empty;
   private bool isFirstRun = true;
-  private string lastAlertId = (string) null;
+  private string lastAlertId = null;
   private string lastAlertText = string.Empty;
   private bool isShowing = false;
   private string lastAlertSource = string.Empty;
@@ -78,7 +78,7 @@ public sealed partial class MainForm : Form
   private HotKeyRegistrar hotKey1 = new HotKeyRegistrar();
   private HotKeyRegistrar hotKey2 = new HotKeyRegistrar();
   private HotKeyRegistrar hotKey3 = new HotKeyRegistrar();
-  private string lastMessage = (string) null;
+  private string lastMessage = null;
   private ScrollingText scrollingText = (ScrollingText) null;
   private Timer secondaryTimer = new Timer();
   private Timer pollTimer = (Timer) null;
@@ -207,7 +207,7 @@ public sealed partial class MainForm : Form
       this.clientWidth = value;
       // The size string is resolved against the current screen's working area, the part not
       // covered by the taskbar.
-      this.Width = FormCommonCode.ClientSizeHelper(this.clientWidth, Screen.GetWorkingArea((Control) this).Width, Screen.GetWorkingArea((Control) this).Width);
+      this.Width = FormCommonCode.ClientSizeHelper(this.clientWidth, Screen.GetWorkingArea(this).Width, Screen.GetWorkingArea(this).Width);
     }
   }
 
@@ -216,7 +216,7 @@ public sealed partial class MainForm : Form
     set
     {
       this.clientHeight = value;
-      this.Height = FormCommonCode.ClientSizeHelper(this.clientHeight, Screen.GetWorkingArea((Control) this).Height, Screen.GetWorkingArea((Control) this).Height);
+      this.Height = FormCommonCode.ClientSizeHelper(this.clientHeight, Screen.GetWorkingArea(this).Height, Screen.GetWorkingArea(this).Height);
     }
   }
 
@@ -302,7 +302,7 @@ public sealed partial class MainForm : Form
       this.clientBackgroundColor = value;
       this.mainPanel.CanvasColor = this.clientBackgroundColor;
       // The background image is cleared so the canvas colour actually shows.
-      this.mainPanel.BackgroundImage = (Image) null;
+      this.mainPanel.BackgroundImage = null;
       this.subjectTextBox.BackColor = this.clientBackgroundColor;
       this.easTextBox.BackColor = this.clientBackgroundColor;
       this.footerTextBox.BackColor = this.clientBackgroundColor;
@@ -379,7 +379,7 @@ public sealed partial class MainForm : Form
     set
     {
       this.subjectTextFontFamily = value;
-      this.tx((Control) this.subjectTextBox, this.subjectTextFontFamily, FontStyle.Bold);
+      this.tx(this.subjectTextBox, this.subjectTextFontFamily, FontStyle.Bold);
     }
   }
 
@@ -392,7 +392,7 @@ public sealed partial class MainForm : Form
     set
     {
       this.easTextFontFamily = value;
-      this.tx((Control) this.easTextBox, this.easTextFontFamily, FontStyle.Regular);
+      this.tx(this.easTextBox, this.easTextFontFamily, FontStyle.Regular);
     }
   }
 
@@ -405,7 +405,7 @@ public sealed partial class MainForm : Form
     set
     {
       this.textFontFamily = value;
-      this.tx((Control) this.messageTextBox, this.textFontFamily, FontStyle.Regular);
+      this.tx(this.messageTextBox, this.textFontFamily, FontStyle.Regular);
     }
   }
 
@@ -418,7 +418,7 @@ public sealed partial class MainForm : Form
     set
     {
       this.dismissButtonTextFontFamily = value;
-      this.tx((Control) this.dismissButton, this.dismissButtonTextFontFamily, FontStyle.Regular);
+      this.tx(this.dismissButton, this.dismissButtonTextFontFamily, FontStyle.Regular);
     }
   }
 
@@ -441,19 +441,19 @@ public sealed partial class MainForm : Form
       // Logging is set up before anything else is written to the log, so even the banner lines
       // below go to the chosen folder.
       new Logging(logDirectory, true);
-      log.Info((object) StringLookup.zt(-1634808524));
-      log.Info((object) StringLookup.zt(-1634808507));
-      log.Info((object) StringLookup.zt(-1634808524));
-      log.Info((object) (StringLookup.zt(-1634808158) + Application.ProductVersion));
-      log.Info((object) (StringLookup.zt(-1634809200) + Settings1.Default.GaldedorServerHostname));
+      log.Info(StringLookup.zt(-1634808524));
+      log.Info(StringLookup.zt(-1634808507));
+      log.Info(StringLookup.zt(-1634808524));
+      log.Info(StringLookup.zt(-1634808158) + Application.ProductVersion);
+      log.Info(StringLookup.zt(-1634809200) + Settings1.Default.GaldedorServerHostname);
 
       if (args != null)
       {
         for (int index = 0; index < args.Length; ++index)
-          log.Info((object) (StringLookup.zt(-1634809216) + index.ToString() + StringLookup.zt(-1634809156) + args[index]));
+          log.Info(StringLookup.zt(-1634809216) + index.ToString() + StringLookup.zt(-1634809156) + args[index]);
       }
 
-      log.Info((object) (StringLookup.zt(-1634809161) + logDirectory));
+      log.Info(StringLookup.zt(-1634809161) + logDirectory);
       try
       {
         this.ut();
@@ -466,7 +466,7 @@ public sealed partial class MainForm : Form
           int num1 = 30;
           int num2 = 1440;
           this.osMajorVersion = MachineManagement.GetOSMajorVersion();
-          log.Info((object) (StringLookup.zt(-1634808974) + this.osMajorVersion.ToString()));
+          log.Info(StringLookup.zt(-1634808974) + this.osMajorVersion.ToString());
           // TryParse writes zero to its out argument on failure, so the defaults of 30 and 1440
           // set above are lost whenever the setting does not parse; a value of zero then reaches
           // the interval below.
@@ -489,11 +489,11 @@ public sealed partial class MainForm : Form
         }
         catch (Exception ex)
         {
-          log.Error((object) (StringLookup.zt(-1634809699) + ex.Message));
+          log.Error(StringLookup.zt(-1634809699) + ex.Message);
         }
 
-        log.Info((object) (StringLookup.zt(-1634809653) + Settings1.Default.HttpsProtocols));
-        log.Info((object) (StringLookup.zt(-1634809614) + Settings1.Default.IPAddressUseDns.ToString()));
+        log.Info(StringLookup.zt(-1634809653) + Settings1.Default.HttpsProtocols);
+        log.Info(StringLookup.zt(-1634809614) + Settings1.Default.IPAddressUseDns.ToString());
         this.speechService = new SpeechService();
         this.un();
         ScreenSaverHelper.SetUsersDefaultScreenSaverAtStartUp();
@@ -506,12 +506,12 @@ public sealed partial class MainForm : Form
       }
       catch (Exception ex)
       {
-        log.Error((object) (StringLookup.zt(-1634809830) + ex.Message));
+        log.Error(StringLookup.zt(-1634809830) + ex.Message);
         if (ex.InnerException != null)
-          log.Error((object) (StringLookup.zt(-1634809805) + ex.InnerException.Message));
+          log.Error(StringLookup.zt(-1634809805) + ex.InnerException.Message);
         else
-          log.Error((object) StringLookup.zt(-1634809766));
-        log.Error((object) (StringLookup.zt(-1634809746) + ex.StackTrace));
+          log.Error(StringLookup.zt(-1634809766));
+        log.Error(StringLookup.zt(-1634809746) + ex.StackTrace);
       }
 
       this.Text = Settings1.Default.ApplicationDisplayName;
@@ -538,25 +538,25 @@ public sealed partial class MainForm : Form
         // The three panic items share one bitmap through Tag. ImageMenuRenderer draws that image
         // and the text itself whenever Tag holds an Image.
         Image panicImage = Resources2.GetBitmap10();
-        ToolStripMenuItem toolStripMenuItem1 = new ToolStripMenuItem(Settings1.Default.PanicButtonText, (Image) null);
-        toolStripMenuItem1.Tag = (object) panicImage;
+        ToolStripMenuItem toolStripMenuItem1 = new ToolStripMenuItem(Settings1.Default.PanicButtonText, null);
+        toolStripMenuItem1.Tag = panicImage;
         toolStripMenuItem1.Click += new EventHandler(this.vo);
         toolStripMenuItem1.AutoSize = false;
         toolStripMenuItem1.Height = 48;
         toolStripMenuItem1.Width = 300;
         toolStripMenuItem1.ToolTipText = Settings1.Default.PanicButtonContextMenuText;
-        ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(Settings1.Default.PanicButton2Text, (Image) null)
+        ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(Settings1.Default.PanicButton2Text, null)
         {
-          Tag = (object) panicImage
+          Tag = panicImage
         };
         toolStripMenuItem2.Click += new EventHandler(this.vt);
         toolStripMenuItem2.AutoSize = false;
         toolStripMenuItem2.Height = 48;
         toolStripMenuItem2.Width = 300;
         toolStripMenuItem2.ToolTipText = Settings1.Default.PanicButton2ContextMenuText;
-        ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(Settings1.Default.PanicButton3Text, (Image) null)
+        ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(Settings1.Default.PanicButton3Text, null)
         {
-          Tag = (object) panicImage
+          Tag = panicImage
         };
         toolStripMenuItem3.Click += new EventHandler(this.vu);
         toolStripMenuItem3.AutoSize = false;
@@ -653,11 +653,11 @@ public sealed partial class MainForm : Form
         // A failure to read the toggle is only logged as a warning, and the field keeps its
         // default of true.
         this.registryToggleEnabled = RegistryToggle.IsEnabled();
-        log.Info((object) (StringLookup.zt(-1634809410) + this.registryToggleEnabled.ToString()));
+        log.Info(StringLookup.zt(-1634809410) + this.registryToggleEnabled.ToString());
       }
       catch (Exception ex)
       {
-        log.Warn((object) (StringLookup.zt(-1634809430) + ex.Message));
+        log.Warn(StringLookup.zt(-1634809430) + ex.Message);
       }
       this.ul();
       // The number passed to tx is the panic button slot, 1 to 3, and it is called only for
@@ -670,15 +670,15 @@ public sealed partial class MainForm : Form
         this.tx(3);
       // Values of zero or less leave the form on the screen Windows picks.
       if (Settings1.Default.ShowOnMonitor > 0)
-        FormCommonCode.showOnMonitor(Settings1.Default.ShowOnMonitor, (Form) this);
+        FormCommonCode.showOnMonitor(Settings1.Default.ShowOnMonitor, this);
       this.ignoreAapFile = Settings1.Default.IgnoreAAPFile;
     }
     catch (Exception ex)
     {
       string innerMessage = ex.InnerException != null ? ex.InnerException.Message : string.Empty;
-      log.Info((object) (StringLookup.zt(-1634809345) + ex.Message + StringLookup.zt(-1634809585) + innerMessage));
-      log.Info((object) (StringLookup.zt(-1634809560) + ex.GetType().ToString()));
-      log.Info((object) (StringLookup.zt(-1634809746) + ex.StackTrace));
+      log.Info(StringLookup.zt(-1634809345) + ex.Message + StringLookup.zt(-1634809585) + innerMessage);
+      log.Info(StringLookup.zt(-1634809560) + ex.GetType().ToString());
+      log.Info(StringLookup.zt(-1634809746) + ex.StackTrace);
       MessageBox.Show(StringLookup.zt(-1634809563) + ex.Message + StringLookup.zt(-1634806133) + innerMessage + StringLookup.zt(-1634806087) + ex.StackTrace);
     }
   }
@@ -747,7 +747,7 @@ public sealed partial class MainForm : Form
         // The font and brush made here are disposed once the text is drawn.
         using (Font font = new Font(e.TextFont.Name, 12f, FontStyle.Regular))
         using (SolidBrush brush = new SolidBrush(e.TextColor))
-          e.Graphics.DrawString(e.Text, font, (Brush) brush, (RectangleF) layoutRectangle);
+          e.Graphics.DrawString(e.Text, font, brush, layoutRectangle);
       }
     }
 
@@ -797,7 +797,7 @@ public sealed partial class MainForm : Form
         e.Graphics.DrawImage(image, e.Item.ContentRectangle.Left + e.Item.Bounds.Height + this.padding, e.Item.ContentRectangle.Top + this.padding, Math.Max(1, e.Item.ContentRectangle.Height - this.padding * 2), Math.Max(1, e.Item.ContentRectangle.Height - this.padding * 2));
         Rectangle layoutRectangle = new Rectangle(e.Item.ContentRectangle.Left + e.Item.Bounds.Height * 2, e.Item.ContentRectangle.Top + 1, e.TextRectangle.Width, e.TextRectangle.Height);
         using (SolidBrush brush = new SolidBrush(e.TextColor))
-          e.Graphics.DrawString(e.Text, e.TextFont, (Brush) brush, (RectangleF) layoutRectangle);
+          e.Graphics.DrawString(e.Text, e.TextFont, brush, layoutRectangle);
       }
     }
   }

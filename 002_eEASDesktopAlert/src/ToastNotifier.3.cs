@@ -154,7 +154,7 @@ public static class ToastNotifier
     lock (toastLock)
     {
       repeatTimer.Stop();
-      if ((object)currentToast != null)
+      if (currentToast != null)
       {
         try
         {

@@ -407,7 +407,7 @@ namespace Galdedor.DesktopUI
                     AlertAnimationDuration = 0;
                     // FadeInControlWindow is async void and returns at its first await, so the
                     // rest of MyShow continues while opacity rises.
-                    this.FadeInControlWindow((Form)this, AlertAnimationMillis);
+                    this.FadeInControlWindow(this, AlertAnimationMillis);
                 }
 
                 // Full-screen case: the form takes the whole screen bounds from the working-area

@@ -107,7 +107,7 @@ namespace Galdedor.DesktopUI
 				// A local file path is used because the page is loaded from a string and not from
 				// a URL, so its links must be absolute.
 				this.strGaldedorHandlerPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-				GaldedorDesktopContactForm.log.Info((object)("Galdedor handler path : " + this.strGaldedorHandlerPath));
+				GaldedorDesktopContactForm.log.Info("Galdedor handler path : " + this.strGaldedorHandlerPath);
 
 				Graphics g;
 				int fieldCount, requiredCount, _heightCounter;
@@ -130,7 +130,7 @@ namespace Galdedor.DesktopUI
 					// is needed yet.
 					using (Bitmap measureBitmap = new Bitmap(1, 1))
 					using (Font measureFont = new Font("Arial", 18f, FontStyle.Regular, GraphicsUnit.Pixel))
-					using (g = Graphics.FromImage((Image)measureBitmap))
+					using (g = Graphics.FromImage(measureBitmap))
 					{
 						SizeF stringSize = g.MeasureString(text, measureFont);
 						// A short instruction widens the form to its text width plus 600. Example:
@@ -152,7 +152,7 @@ namespace Galdedor.DesktopUI
 				{
 					// A sizing failure only leaves the default size. Construction still continues
 					// to load the form.
-					GaldedorDesktopContactForm.log.Error((object)("ResizeForm() :: Exception while calculating width and height : " + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString()));
+					GaldedorDesktopContactForm.log.Error("ResizeForm() :: Exception while calculating width and height : " + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString());
 				}
 
 				// Sizing runs before LoadContactForm because setTitle there centres the title
@@ -162,7 +162,7 @@ namespace Galdedor.DesktopUI
 				// Page script reaches ScriptManager through this object. Script errors are
 				// suppressed and the context menu is disabled, so page faults and right-clicks do
 				// not surface to the user.
-				this.wbWebbrowser1.ObjectForScripting = (object)this.objScriptManager;
+				this.wbWebbrowser1.ObjectForScripting = this.objScriptManager;
 				this.wbWebbrowser1.ScriptErrorsSuppressed = true;
 				this.wbWebbrowser1.IsWebBrowserContextMenuEnabled = false;
 				this.LoadContactForm();
@@ -175,7 +175,7 @@ namespace Galdedor.DesktopUI
 					this.MaximizeBox = false;
 					this.WindowState = FormWindowState.Maximized;
 				}
-				GaldedorDesktopContactForm.log.Debug((object)("Form Dimensions : " + this.Height.ToString() + " , " + this.Width.ToString()));
+				GaldedorDesktopContactForm.log.Debug("Form Dimensions : " + this.Height.ToString() + " , " + this.Width.ToString());
 				// The click handler is attached to each document that finishes loading, so the
 				// generated page that replaces the interim one receives it.
 				this.wbWebbrowser1.DocumentCompleted += (s, ev) =>
@@ -191,7 +191,7 @@ namespace Galdedor.DesktopUI
 			{
 				// Any setup failure is logged and notice 063 is shown. The form object is still
 				// returned to the caller.
-				GaldedorDesktopContactForm.log.Error((object)("GaldedorContact() : ::" + ex.Message + ex.StackTrace));
+				GaldedorDesktopContactForm.log.Error("GaldedorContact() : ::" + ex.Message + ex.StackTrace);
 				new GaldedorTaskbarNotifier(tipType: 1).Show(LocalizedStrings.LocalizedText063());
 			}
 			GaldedorDesktopContactForm.log.Info((object)"GaldedorDesktopContactForm() :: Exit");
@@ -213,7 +213,7 @@ namespace Galdedor.DesktopUI
 				string activeValue = htmlDocument.GetElementById(StringLookup.js(-1087845614)).GetAttribute("value").ToString();
 				if (activeValue != string.Empty)
 				{
-					GaldedorDesktopContactForm.log.Debug((object)(StringLookup.js(-1087845556) + activeValue + StringLookup.js(-1087845545) + DateTime.Now.ToString()));
+					GaldedorDesktopContactForm.log.Debug(StringLookup.js(-1087845556) + activeValue + StringLookup.js(-1087845545) + DateTime.Now.ToString());
 				}
 				// An empty inner HTML in this element closes the form at once, and nothing is
 				// saved.
@@ -265,7 +265,7 @@ namespace Galdedor.DesktopUI
 							{
 								// A failure on one element is logged and the loop continues with
 								// the rest, so a partial set of fields can still be saved.
-								GaldedorDesktopContactForm.log.Error((object)("Contact form inputs not submited == " + ex.Message.ToString() + " Element Id : " + htmlElementsText.Name.ToString()));
+								GaldedorDesktopContactForm.log.Error("Contact form inputs not submited == " + ex.Message.ToString() + " Element Id : " + htmlElementsText.Name.ToString());
 							}
 						}
 					}
@@ -295,7 +295,7 @@ namespace Galdedor.DesktopUI
 							}
 							catch (Exception ex)
 							{
-								GaldedorDesktopContactForm.log.Error((object)("Contact form textareas not submited == " + ex.Message.ToString() + " Element Id : " + htmlTextArea.Name.ToString()));
+								GaldedorDesktopContactForm.log.Error("Contact form textareas not submited == " + ex.Message.ToString() + " Element Id : " + htmlTextArea.Name.ToString());
 							}
 						}
 					}
@@ -342,7 +342,7 @@ namespace Galdedor.DesktopUI
 							}
 							catch (Exception ex)
 							{
-								GaldedorDesktopContactForm.log.Error((object)("Contact form inputs not submited == " + ex.Message.ToString() + " Element Id : " + htmlTextArea.Name.ToString()));
+								GaldedorDesktopContactForm.log.Error("Contact form inputs not submited == " + ex.Message.ToString() + " Element Id : " + htmlTextArea.Name.ToString());
 							}
 						}
 					}
@@ -363,7 +363,7 @@ namespace Galdedor.DesktopUI
 						if (GaldedorDesktopCommon.galdedorConfigurations.configuration.contactFormSaveLocation == "Both" || this.isLocalScreen)
 						{
 							jsonFilename = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\ContactFormValues.json";
-							GaldedorDesktopContactForm.log.Info((object)("Json file path ::" + jsonFilename.ToString()));
+							GaldedorDesktopContactForm.log.Info("Json file path ::" + jsonFilename.ToString());
 							// Creates the parent folder if it is missing, so WriteAllText does not
 							// fail on a missing path.
 							new FileInfo(jsonFilename).Directory.Create();
@@ -378,13 +378,13 @@ namespace Galdedor.DesktopUI
 									if (System.IO.File.Exists(jsonFilename))
 									{
 										System.IO.File.Delete(jsonFilename);
-										GaldedorDesktopContactForm.log.Info((object)("HtmlForm() :: Delete file because of empty contact file :" + jsonFilename));
-										GaldedorDesktopContactForm.log.Debug((object)("HtmlForm() :: Contact Form Json =" + str));
+										GaldedorDesktopContactForm.log.Info("HtmlForm() :: Delete file because of empty contact file :" + jsonFilename);
+										GaldedorDesktopContactForm.log.Debug("HtmlForm() :: Contact Form Json =" + str);
 									}
 								}
 								catch (Exception ex)
 								{
-									GaldedorDesktopContactForm.log.Error((object)("FileNotDeleted :: " + jsonFilename + " :" + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString()));
+									GaldedorDesktopContactForm.log.Error("FileNotDeleted :: " + jsonFilename + " :" + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString());
 								}
 							}
 							else
@@ -392,14 +392,14 @@ namespace Galdedor.DesktopUI
 								// Overwrites the whole file each time. Earlier values for fields
 								// now blank are dropped.
 								System.IO.File.WriteAllText(jsonFilename, str);
-								GaldedorDesktopContactForm.log.Debug((object)("HtmlForm() :: Contact Form Json =" + str));
+								GaldedorDesktopContactForm.log.Debug("HtmlForm() :: Contact Form Json =" + str);
 								GaldedorDesktopContactForm.log.Info((object)"Json file saved at Application Data Local");
 							}
 						}
 						else if (GaldedorDesktopCommon.galdedorConfigurations.configuration.contactFormSaveLocation == "Machiene" && !this.isLocalScreen)
 						{
 							jsonFilename = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\ContactFormValues.json";
-							GaldedorDesktopContactForm.log.Info((object)("Json file path ::" + jsonFilename.ToString()));
+							GaldedorDesktopContactForm.log.Info("Json file path ::" + jsonFilename.ToString());
 							new FileInfo(jsonFilename).Directory.Create();
 							// Same empty-versus-write rule as the machine-level branch, applied to
 							// the user-level path.
@@ -410,19 +410,19 @@ namespace Galdedor.DesktopUI
 									if (System.IO.File.Exists(jsonFilename))
 									{
 										System.IO.File.Delete(jsonFilename);
-										GaldedorDesktopContactForm.log.Info((object)("HtmlForm() :: Delete file because of empty contact file :" + jsonFilename));
-										GaldedorDesktopContactForm.log.Debug((object)("HtmlForm() :: Contact Form Json =" + str));
+										GaldedorDesktopContactForm.log.Info("HtmlForm() :: Delete file because of empty contact file :" + jsonFilename);
+										GaldedorDesktopContactForm.log.Debug("HtmlForm() :: Contact Form Json =" + str);
 									}
 								}
 								catch (Exception ex)
 								{
-									GaldedorDesktopContactForm.log.Error((object)("FileNotDeleted :: " + jsonFilename + " :" + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString()));
+									GaldedorDesktopContactForm.log.Error("FileNotDeleted :: " + jsonFilename + " :" + ex.Message.ToString() + " StackTrace : " + ex.StackTrace.ToString());
 								}
 							}
 							else
 							{
 								System.IO.File.WriteAllText(jsonFilename, str);
-								GaldedorDesktopContactForm.log.Debug((object)("HtmlForm() :: Contact Form Json =" + str));
+								GaldedorDesktopContactForm.log.Debug("HtmlForm() :: Contact Form Json =" + str);
 								GaldedorDesktopContactForm.log.Info((object)"Json file saved at Application Data Roaming");
 							}
 						}
@@ -443,8 +443,8 @@ namespace Galdedor.DesktopUI
 					}
 					catch (Exception ex)
 					{
-						GaldedorDesktopContactForm.log.Debug((object)("Contactform anullstring json ::" + str));
-						GaldedorDesktopContactForm.log.Error((object)("Error while writting a json file :" + ex.Message + " StackTrace : " + ex.StackTrace));
+						GaldedorDesktopContactForm.log.Debug("Contactform anullstring json ::" + str);
+						GaldedorDesktopContactForm.log.Error("Error while writting a json file :" + ex.Message + " StackTrace : " + ex.StackTrace);
 						new GaldedorTaskbarNotifier(tipType: 1).Show(LocalizedStrings.LocalizedText064());
 					}
 					this.Close();
@@ -455,7 +455,7 @@ namespace Galdedor.DesktopUI
 			{
 				// Failures outside the per-element catches, such as a missing looked-up element,
 				// close the form and show notice 064.
-				GaldedorDesktopContactForm.log.Error((object)("ActiveElement() :: Exception occured inside Onclick Event of webbrowser control : " + ex.Message + " StackTrace : " + ex.StackTrace));
+				GaldedorDesktopContactForm.log.Error("ActiveElement() :: Exception occured inside Onclick Event of webbrowser control : " + ex.Message + " StackTrace : " + ex.StackTrace);
 				this.Close();
 				new GaldedorTaskbarNotifier(tipType: 1).Show(LocalizedStrings.LocalizedText064());
 			}
@@ -491,7 +491,7 @@ namespace Galdedor.DesktopUI
 											   .Zip(_dictionary, (x, y) => String.Format("'{0}':'{1}'", x.Key, x.Value))));
 
 
-				log.Debug((object)("" + eventDetails));
+				log.Debug("" + eventDetails);
 				log.Info((object)"Debug3");
 				ContactForm contactform = GaldedorDesktopCommon.galdedorConfigurations.configuration.contactForm;
 
@@ -549,7 +549,7 @@ namespace Galdedor.DesktopUI
                 {
                     if (field.type == StringLookup.js(-1087846010))
 					{
-						log.Debug((object)(StringLookup.js(-1087847061) + field.label.ToString()));
+						log.Debug(StringLookup.js(-1087847061) + field.label.ToString());
 						string checkedValues = String.Empty;
 						// Keys are matched case-insensitively against eventField without "pk:".
 						// The loop does not stop at a match, so the last matching entry wins.
@@ -611,11 +611,11 @@ namespace Galdedor.DesktopUI
 						html += StringLookup.js(-1087847106);
 						html += StringLookup.js(-1087847106);
 
-						log.Debug((object)(StringLookup.js(-1087842150) + field.label.ToString()));
+						log.Debug(StringLookup.js(-1087842150) + field.label.ToString());
 					}
 					else if (field.type == "SELECT")
 					{
-						log.Debug((object)("For Loop Debug 3 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 3 : " + field.label.ToString());
 						string optionValue = string.Empty;
 						bool selectItemHasValue = false;
 
@@ -698,11 +698,11 @@ namespace Galdedor.DesktopUI
 						html += StringLookup.js(-1087847106);
 						html += StringLookup.js(-1087847106);
 
-						log.Debug((object)("For Loop Debug 4 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 4 : " + field.label.ToString());
 					}
 					else if (field.type == "TEXTFIELD")
 					{
-                        log.Debug((object)("For Loop Debug 1 : " + field.label.ToString()));
+                        log.Debug("For Loop Debug 1 : " + field.label.ToString());
                         String pkiValue = String.Empty;
 						foreach (KeyValuePair<string, string> keyValuePair in _dictionary)
 						{
@@ -756,11 +756,11 @@ namespace Galdedor.DesktopUI
 						html += StringLookup.js(-1087847106);
 						html += StringLookup.js(-1087847106);
 
-						log.Debug((object)("For Loop Debug 2 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 2 : " + field.label.ToString());
 					}
 					else if (field.type == "TEXTAREA")
 					{
-						log.Debug((object)("For Loop Debug 5 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 5 : " + field.label.ToString());
 						string optionValue = string.Empty;
 
 						foreach (KeyValuePair<string, string> keyValuePair in _dictionary)
@@ -810,11 +810,11 @@ namespace Galdedor.DesktopUI
 						html += StringLookup.js(-1087847106);
 						html += StringLookup.js(-1087847106);
 
-						log.Debug((object)("For Loop Debug 6 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 6 : " + field.label.ToString());
 					}
 					else if (field.type == "DATETIME")
 					{
-						log.Debug((object)("For Loop Debug 6 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 6 : " + field.label.ToString());
 						string strDateTimeValue = string.Empty;
 
 						foreach (KeyValuePair<string, string> keyValuePair in _dictionary)
@@ -822,7 +822,7 @@ namespace Galdedor.DesktopUI
 							if (keyValuePair.Key.ToString().ToUpper() == field.eventField.Replace("pk:", string.Empty).ToString().ToUpper())
 							{
 								strDateTimeValue = keyValuePair.Value.ToString();
-								log.Debug((object)("1. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " set text : " + keyValuePair.Key.ToString() + " and value : " + strDateTimeValue));
+								log.Debug("1. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " set text : " + keyValuePair.Key.ToString() + " and value : " + strDateTimeValue);
 								// The stored value is converted by
 								// FormCommonCode.ConvertToUSDateTime, and then the meridiem is
 								// lowered. Example: "3:05 PM" becomes "3:05 pm". Encoding happens
@@ -830,7 +830,7 @@ namespace Galdedor.DesktopUI
 								strDateTimeValue = FormCommonCode.ConvertToUSDateTime(strDateTimeValue);
 								strDateTimeValue = strDateTimeValue.Replace(" PM", " pm");
 								strDateTimeValue = strDateTimeValue.Replace(" AM", " am");
-								log.Debug((object)("2. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " set text : " + keyValuePair.Key.ToString() + " and value : " + strDateTimeValue));
+								log.Debug("2. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " set text : " + keyValuePair.Key.ToString() + " and value : " + strDateTimeValue);
 							}
 						}
 						strDateTimeValue = WebUtility.HtmlEncode(strDateTimeValue);
@@ -857,7 +857,7 @@ namespace Galdedor.DesktopUI
 							else
 							{
 								html = html + StringLookup.js(-1087844214) + strDateTimeValue.ToString() + StringLookup.js(-1087841491) + field.required.ToString() + StringLookup.js(-1087840411) + x.ToString() + StringLookup.js(-1087846445) + field.eventField.ToString() + StringLookup.js(-1087840395);
-								log.Debug((object)("3. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " and value : " + html));
+								log.Debug("3. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " and value : " + html);
 							}
 						}
 						else if (strDateTimeValue == string.Empty)
@@ -867,13 +867,13 @@ namespace Galdedor.DesktopUI
 						else
 						{
 							html = html + StringLookup.js(-1087844214) + strDateTimeValue.ToString() + StringLookup.js(-1087844227) + x.ToString() + StringLookup.js(-1087846445) + field.eventField.ToString() + StringLookup.js(-1087840395);
-							log.Debug((object)("3. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " and value : " + html));
+							log.Debug("3. For Loop Debug 2 : Text present in Contact Form Json file. field event Field : " + field.eventField.ToString() + " and value : " + html);
 						}
 
 						html += StringLookup.js(-1087847106);
 						html += StringLookup.js(-1087847106);
 
-						log.Debug((object)("For Loop Debug 7 : " + field.label.ToString()));
+						log.Debug("For Loop Debug 7 : " + field.label.ToString());
 					}
 					// Incremented once per field regardless of type, so ids stay tied to
 					// configuration position.
@@ -920,7 +920,7 @@ namespace Galdedor.DesktopUI
 			{
 				// Errors are logged and notice 099 is shown. The browser keeps whatever document
 				// it had.
-				log.Error((object)("LoadContactForm() :: Exception occured while loading the contact form html. " + ex.Message.ToString()));
+				log.Error("LoadContactForm() :: Exception occured while loading the contact form html. " + ex.Message.ToString());
 				new GaldedorTaskbarNotifier(tipType: 1).Show(LocalizedStrings.LocalizedText099());
 			}
 		}
@@ -1025,7 +1025,7 @@ namespace Galdedor.DesktopUI
 			this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			this.BackColor = SystemColors.Window;
 			this.ClientSize = new Size(1152, 812);
-			this.Controls.Add((Control)this.wbWebbrowser1);
+			this.Controls.Add(this.wbWebbrowser1);
 			this.FormBorderStyle = FormBorderStyle.FixedSingle;
 			this.Icon = (Icon)resources.GetObject("$this.Icon");
 			this.Margin = new Padding(2, 3, 2, 3);
@@ -1081,7 +1081,7 @@ namespace Galdedor.DesktopUI
 			/// </summary>
 			public void ShowCustomMessageJS(string message, int noOfAlerts)
 			{
-				GaldedorDesktopContactForm.log.Debug((object)("ScriptJs.ShowCustomMessageJS() :: Debug Log 1.1 : " + message.ToString()));
+				GaldedorDesktopContactForm.log.Debug("ScriptJs.ShowCustomMessageJS() :: Debug Log 1.1 : " + message.ToString());
 				FormCustomMessageBox objFrm = new FormCustomMessageBox(StringLookup.js(-1087846126));
 				objFrm.ShowPanicAndContactFormAlert(message, LocalizedStrings.LocalizedText143(), string.Empty, noOfAlerts);
 			}

@@ -47,25 +47,25 @@ public sealed class ConfigInstaller : Installer
       }
       // Lists the installer process's own appSettings; this is what the installer host sees, not
       // the installed program's config.
-      string text = StringTable.ov(2132122410);
-      foreach (string text2 in ConfigurationManager.AppSettings)
+      string message = StringTable.ov(2132122410);
+      foreach (string key in ConfigurationManager.AppSettings)
       {
-        string text3 = ConfigurationManager.AppSettings[text2];
-        text = text + StringTable.ov(2132122562) + text2 + StringTable.ov(2132122609) + text3 + StringTable.ov(2132122597);
+        string value = ConfigurationManager.AppSettings[key];
+        message = message + StringTable.ov(2132122562) + key + StringTable.ov(2132122609) + value + StringTable.ov(2132122597);
       }
-      MessageBox.Show(text);
+      MessageBox.Show(message);
       // Trim throws if this parameter is missing; the exception is not caught and aborts Commit.
-      string text4 = Context.Parameters[StringTable.ov(2132122604)].Trim();
-      string text5 = Context.Parameters[StringTable.ov(2132122524)];
+      string targetDirectory = Context.Parameters[StringTable.ov(2132122604)].Trim();
+      string clientNamePrefix = Context.Parameters[StringTable.ov(2132122524)];
       // The formatted path names the executable whose config is inspected below.
-      string text6 = string.Format(StringTable.ov(2132122549), text4);
-      MessageBox.Show(text6);
-      MessageBox.Show(StringTable.ov(2132122539) + text5 + StringTable.ov(2132125873));
+      string exePath = string.Format(StringTable.ov(2132122549), targetDirectory);
+      MessageBox.Show(exePath);
+      MessageBox.Show(StringTable.ov(2132122539) + clientNamePrefix + StringTable.ov(2132125873));
       try
       {
         // Reads and displays the target executable's sections; the values written later go to
         // the same configuration, opened again before they are applied.
-        Configuration configuration = ConfigurationManager.OpenExeConfiguration(text6);
+        Configuration configuration = ConfigurationManager.OpenExeConfiguration(exePath);
         MessageBox.Show(StringTable.ov(2132122188) + configuration.Sections.Count);
         string hasFileLabel = StringTable.ov(2132122234);
         AppSettingsSection appSettingsSection;
@@ -77,35 +77,35 @@ public sealed class ConfigInstaller : Installer
         appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132122126));
         if (appSettingsSection != null)
         {
-          text = StringTable.ov(2132122174);
+          message = StringTable.ov(2132122174);
           string[] allKeys = appSettingsSection.Settings.AllKeys;
-          foreach (string text7 in allKeys)
+          foreach (string key in allKeys)
           {
-            string value = appSettingsSection.Settings[text7].Value;
-            text = text + StringTable.ov(2132122562) + text7 + StringTable.ov(2132122609) + value + StringTable.ov(2132122597);
+            string value = appSettingsSection.Settings[key].Value;
+            message = message + StringTable.ov(2132122562) + key + StringTable.ov(2132122609) + value + StringTable.ov(2132122597);
           }
         }
         else
         {
-          text = StringTable.ov(2132122152);
+          message = StringTable.ov(2132122152);
         }
-        MessageBox.Show(text);
+        MessageBox.Show(message);
         appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132128570));
         if (appSettingsSection != null)
         {
-          text = StringTable.ov(2132122314);
+          message = StringTable.ov(2132122314);
           string[] allKeys2 = appSettingsSection.Settings.AllKeys;
-          foreach (string text8 in allKeys2)
+          foreach (string key in allKeys2)
           {
-            string value2 = appSettingsSection.Settings[text8].Value;
-            text = text + StringTable.ov(2132122562) + text8 + StringTable.ov(2132122609) + value2 + StringTable.ov(2132122597);
+            string value2 = appSettingsSection.Settings[key].Value;
+            message = message + StringTable.ov(2132122562) + key + StringTable.ov(2132122609) + value2 + StringTable.ov(2132122597);
           }
         }
         else
         {
-          text = StringTable.ov(2132122263);
+          message = StringTable.ov(2132122263);
         }
-        MessageBox.Show(text);
+        MessageBox.Show(message);
         // This reopens the installer process's own exe config, which the listing and the manual
         // update below work on; the target executable's config is opened again before the
         // installer parameters are applied and saved.
@@ -120,35 +120,35 @@ public sealed class ConfigInstaller : Installer
         appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132122126));
         if (appSettingsSection != null)
         {
-          text = StringTable.ov(2132122174);
+          message = StringTable.ov(2132122174);
           string[] allKeys3 = appSettingsSection.Settings.AllKeys;
-          foreach (string text9 in allKeys3)
+          foreach (string key in allKeys3)
           {
-            string value3 = appSettingsSection.Settings[text9].Value;
-            text = text + StringTable.ov(2132122562) + text9 + StringTable.ov(2132122609) + value3 + StringTable.ov(2132122597);
+            string value3 = appSettingsSection.Settings[key].Value;
+            message = message + StringTable.ov(2132122562) + key + StringTable.ov(2132122609) + value3 + StringTable.ov(2132122597);
           }
         }
         else
         {
-          text = StringTable.ov(2132122272);
+          message = StringTable.ov(2132122272);
         }
-        MessageBox.Show(text);
+        MessageBox.Show(message);
         appSettingsSection = (AppSettingsSection)configuration.GetSection(StringTable.ov(2132128570));
         if (appSettingsSection != null)
         {
-          text = StringTable.ov(2132122314);
+          message = StringTable.ov(2132122314);
           string[] allKeys4 = appSettingsSection.Settings.AllKeys;
-          foreach (string text10 in allKeys4)
+          foreach (string key in allKeys4)
           {
-            string value4 = appSettingsSection.Settings[text10].Value;
-            text = text + StringTable.ov(2132122562) + text10 + StringTable.ov(2132122609) + value4 + StringTable.ov(2132122597);
+            string value4 = appSettingsSection.Settings[key].Value;
+            message = message + StringTable.ov(2132122562) + key + StringTable.ov(2132122609) + value4 + StringTable.ov(2132122597);
           }
         }
         else
         {
-          text = StringTable.ov(2132122945);
+          message = StringTable.ov(2132122945);
         }
-        MessageBox.Show(text);
+        MessageBox.Show(message);
         try
         {
           // Throws if the key is absent from appSettings; the failure is reported and the
@@ -159,7 +159,7 @@ public sealed class ConfigInstaller : Installer
         {
           MessageBox.Show(StringTable.ov(2132122931));
         }
-        configuration = ConfigurationManager.OpenExeConfiguration(text6);
+        configuration = ConfigurationManager.OpenExeConfiguration(exePath);
         // Each key is looked up in the installer parameters under its upper-cased name.
         ApplySetting(configuration, StringTable.ov(2132122897));
         ApplySetting(configuration, StringTable.ov(2132123090));
@@ -183,11 +183,11 @@ public sealed class ConfigInstaller : Installer
   /// </summary>
   private void ApplySetting(Configuration configuration, string key)
   {
-    string text = Context.Parameters[key.ToUpper()];
-    if (text != null && !text.Equals(StringTable.ov(2132147392)) && !text.Equals(string.Empty))
+    string value = Context.Parameters[key.ToUpper()];
+    if (value != null && !value.Equals(StringTable.ov(2132147392)) && !value.Equals(string.Empty))
     {
-      MessageBox.Show(StringTable.ov(2132123053) + key + StringTable.ov(2132122716) + text);
-      configuration.AppSettings.Settings[key].Value = text;
+      MessageBox.Show(StringTable.ov(2132123053) + key + StringTable.ov(2132122716) + value);
+      configuration.AppSettings.Settings[key].Value = value;
     }
   }
 

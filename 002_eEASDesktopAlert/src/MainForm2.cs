@@ -180,14 +180,14 @@ public sealed partial class MainForm2 : Form
             // delete is logged and creation is still attempted.
             if (Process.GetProcessesByName(ProductConfigurationCAPManager.AProcessName).Length >= 1)
             {
-                string fgh = _FileWriterFullDir + ProductConfigurationCAPManager.FileNameProcess;
+                string markerFile = _FileWriterFullDir + ProductConfigurationCAPManager.FileNameProcess;
                 logger.Info(ProductConfigurationCAPManager.TextInEventViewer61);
                 try
                 {
-                    if (File.Exists(fgh))
+                    if (File.Exists(markerFile))
                     {
                         logger.Info(ProductConfigurationCAPManager.TextInEventViewer62);
-                        File.Delete(fgh);
+                        File.Delete(markerFile);
                         logger.Info(ProductConfigurationCAPManager.TextInEventViewer63);
                     }
                 }
@@ -198,7 +198,7 @@ public sealed partial class MainForm2 : Form
                 try
                 {
                     logger.Info(ProductConfigurationCAPManager.TextInEventViewer64);
-                    File.Create(fgh).Dispose();
+                    File.Create(markerFile).Dispose();
                     logger.Info(ProductConfigurationCAPManager.TextInEventViewer65);
                 }
                 catch (Exception ex)
@@ -580,8 +580,8 @@ public sealed partial class MainForm2 : Form
 
             // The file name uses a 12-hour clock ("hh") with no AM/PM marker.
             string nowTime = DateTime.Now.ToString("MMddyy_hhmmss");
-            string childFile1 = "v223Im" + registeredId + ProductConfigurationCAPManager.ResultFileNameSeparator + nowTime + "result";
-            string fPath = _FileWriterFullDir + ProductConfigurationCAPManager.BackupRecoverySubDirectory + childFile1;
+            string resultFileName = "v223Im" + registeredId + ProductConfigurationCAPManager.ResultFileNameSeparator + nowTime + "result";
+            string fPath = _FileWriterFullDir + ProductConfigurationCAPManager.BackupRecoverySubDirectory + resultFileName;
             string encodedURL_for_HTTPSRequest = Galdedor.DesktopUI.FormCommonCode.buildURL(Settings1.Default.GaldedorServerHostname, Settings1.Default.GaldedorServerPort,
                 Settings1.Default.GaldedorServerForceHttps, ProductConfigurationCAPManager.resonateFilePostinURL + registeredIdValue.ToString() + ProductConfigurationCAPManager.resonateFilePostinURLinput + reportSuffix);
 

@@ -463,20 +463,20 @@ public sealed partial class MainForm : Form
         {
           // Defaults used as the starting values for the two check intervals, in minutes: 30 for
           // the CRL check and 1440, one day, for the certificate check.
-          int num1 = 30;
-          int num2 = 1440;
+          int crlCheckIntervalMins = 30;
+          int certificateCheckIntervalMins = 1440;
           this.osMajorVersion = MachineManagement.GetOSMajorVersion();
           log.Info(StringLookup.zt(-1634808974) + this.osMajorVersion.ToString());
           // TryParse writes zero to its out argument on failure, so the defaults of 30 and 1440
           // set above are lost whenever the setting does not parse; a value of zero then reaches
           // the interval below.
-          int.TryParse(Settings1.Default._CRLCheckIntervalMinsMax.ToString(), out num1);
-          int.TryParse(Settings1.Default._CertificateCheckIntervalMinsMax.ToString(), out num2);
+          int.TryParse(Settings1.Default._CRLCheckIntervalMinsMax.ToString(), out crlCheckIntervalMins);
+          int.TryParse(Settings1.Default._CertificateCheckIntervalMinsMax.ToString(), out certificateCheckIntervalMins);
           // Minutes are turned into milliseconds here, so 30 becomes 1,800,000 and 1440 becomes
           // 86,400,000. The product is int arithmetic before the cast to long, so a value above
           // about 35,791 minutes overflows.
-          PKIUtilBouncyCastle.SetCRLCheckIntervalMinutes = (long) (num1 * 60 * 1000);
-          PKIUtilBouncyCastle.SetCertificateCheckIntervalMinutes = (long) (num2 * 60 * 1000);
+          PKIUtilBouncyCastle.SetCRLCheckIntervalMinutes = (long) (crlCheckIntervalMins * 60 * 1000);
+          PKIUtilBouncyCastle.SetCertificateCheckIntervalMinutes = (long) (certificateCheckIntervalMins * 60 * 1000);
           PKIUtilBouncyCastle.SetHttpsProtocols = Settings1.Default.HttpsProtocols;
           PKIUtilBouncyCastle.ApplicationStartTime = DateTime.Now;
           PKIUtilBouncyCastle.CRLCheckIntervalEnabled = Settings1.Default._CRLCheckIntervalEnabled;

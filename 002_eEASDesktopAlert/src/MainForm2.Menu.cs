@@ -155,7 +155,7 @@ public sealed partial class MainForm2
     /// </summary>
     private void RegistrationInfo_Click(object sender, EventArgs e)
     {
-        int id = aiu();
+        int id = GetAapid();
         StringBuilder body = new StringBuilder();
         body.AppendLine("Device id: " + AAPIdUtil.ConvertIdToHex(id) + (AAPIdUtil.IsValid(id) ? string.Empty : " (not registered)"));
         body.AppendLine("Server: " + _MessageMonitorCS.ServerHostname + ":" + _MessageMonitorCS.ServerPort);

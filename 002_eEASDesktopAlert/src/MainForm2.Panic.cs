@@ -24,7 +24,7 @@ public sealed partial class MainForm2
         button.HttpsProtocols = Settings1.Default.HttpsProtocols;
         button.IPAddressUseDns = Settings1.Default.IPAddressUseDns;
         button.mMessageMonitor = _MessageMonitorCS;
-        button.AAPID = aiu();
+        button.AAPID = GetAapid();
         button.IsAppRunsAsService = RunAsService;
         button.isWindowsForms = true;
         button.PanicButtonContextMenuText = Settings1.Default.PanicButtonContextMenuText;

@@ -274,7 +274,7 @@ public sealed partial class MainForm2
     /// <summary>
     /// The device id (AAPID) the server knows this client by; 0 before the monitor is set up.
     /// </summary>
-    internal int aiu()
+    internal int GetAapid()
     {
         return _MessageMonitorCS != null ? _MessageMonitorCS.AAPID : 0;
     }

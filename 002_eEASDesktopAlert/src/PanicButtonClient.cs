@@ -45,7 +45,7 @@ sealed class PanicButtonClient
         bool triggered = false;
         if (Settings1.Default.PanicButtonEnabled)
         {
-            RestClient.React(mainForm.aiu(), presetAlertName);
+            RestClient.React(mainForm.GetAapid(), presetAlertName);
             triggered = true;
         }
         return triggered;

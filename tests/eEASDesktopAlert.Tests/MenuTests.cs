@@ -162,7 +162,7 @@ public class MenuTests : IDisposable
             Field<ZalroLio.MessageMonitorCXF>(form, "_MessageMonitorCS").SoftwareVersion = "1.0";
             Click(form, "ManualRegistrationInfoToolStripMenuItem");
 
-            Assert.Equal(300, form.aiu());
+            Assert.Equal(300, form.GetAapid());
             string request = server.Requests.Single(r => r.StartsWith(ZalroLio.MessageMonitorCXF.GALDEDORMW_REGISTER_JSPURL) && r.Contains("name=desk"));
             Assert.Contains("description=first", request);
             Assert.Matches("registrationKey=[0-9a-f]{256}", request);

@@ -45,6 +45,16 @@ namespace Galdedor.DesktopUI
 		private static readonly ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
 		/// <summary>
+		/// True when one entry of a dismiss-key list names the pressed key or one of its modifiers as a
+		/// whole name in the Keys text, such as "F4" or "Alt" in "F4, Alt". An entry that trims to
+		/// empty matches no key.
+		/// </summary>
+		public static bool IsDismissKey(Keys keyData, string dismissKey)
+		{
+			return dismissKey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), dismissKey.Trim()) >= 0;
+		}
+
+		/// <summary>
 		/// Moves the form's top-left corner to the chosen screen and returns that screen. An index
 		/// outside Screen.AllScreens throws inside the try, so the form falls back to the primary
 		/// screen.

@@ -1735,7 +1735,7 @@ namespace Galdedor.DesktopUI
                         // "Escape,S", the entry "S" matches S but not Shift+A, whose name is "A,
                         // Shift". An entry that trims to empty, as after a trailing comma, matches
                         // no key.
-                        if(singledkey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), singledkey.Trim()) >= 0)
+                        if(FormCommonCode.IsDismissKey(keyData, singledkey))
                         {
                             log.Info("At FormInfoMessaging., keydata:" + keyData.ToString() + ", found dismiss key");
                             this.btnDismiss_Click1(null, null);

@@ -1764,7 +1764,7 @@ namespace Galdedor.DesktopUI
                 string[] vkeys = DismissKeys.Split(',');
                 foreach (string vkey in vkeys)
                 {
-                    if (vkey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), vkey.Trim()) >= 0)
+                    if (FormCommonCode.IsDismissKey(keyData, vkey))
                     {
                         if (!this.closeTimer.Enabled)
                         {

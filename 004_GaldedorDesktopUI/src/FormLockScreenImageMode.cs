@@ -640,7 +640,7 @@ namespace Galdedor.DesktopUI
             // Because KeyPreview is on, this works whatever control has focus.
             if (!string.IsNullOrEmpty(strLockScreenDismissKeys))
                 foreach (string strDismissKey in strLockScreenDismissKeys.Split(new char[] { ',' }))
-                    if (strDismissKey.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), strDismissKey.Trim()) >= 0)
+                    if (FormCommonCode.IsDismissKey(keyData, strDismissKey))
                     {
                         OnDismissed(EventArgs.Empty);
                         // Returning true consumes the key, so no control sees it after dismissal.

@@ -76,7 +76,7 @@ namespace Galdedor.DesktopUI
                 {
                     // Matching is by whole name within the Keys text, so an entry "A" also fires on "A,
                     // Control". An empty entry, as left by a trailing comma, matches no key.
-                    if (x.Trim().Length > 0 && Array.IndexOf(keyData.ToString().Split(new string[] { ", " }, StringSplitOptions.None), x.Trim()) >= 0)
+                    if (FormCommonCode.IsDismissKey(keyData, x))
                     {
                         logger.Info("keyData: " + keyData.ToString() + "' was pressed");
                         this.OnDismissed(EventArgs.Empty);

@@ -59,15 +59,7 @@ public class MessageDataGridTests
             Assert.Equal("Cancel", view["CancelButton", 0].Value);
 
             // The cancel button shows the row's id in a message box first; a timer closes it.
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
-            };
-            closer.Start();
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["CancelButton"].Index, 0) });
-            closer.Stop();
+            ClickCancel(form, view);
 
             Assert.Contains(server.Requests, r => r.Contains("deleteScheduledGaldedorMessage") && r.Contains(">7</arg0>"));
             Assert.True(Pump.Until(() => view.RowCount == 1 && "9".Equals(view["ID", 0].Value?.ToString()), 10000));
@@ -98,18 +90,24 @@ public class MessageDataGridTests
             Assert.True(Pump.Until(() => view.RowCount == 1 && "No Messages Currently Scheduled".Equals(view["MessageText", 0].Value), 10000));
             grid.stop();
 
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
-            };
-            closer.Start();
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["CancelButton"].Index, 0) });
-            closer.Stop();
+            ClickCancel(form, view);
 
             Assert.DoesNotContain(server.Requests, r => r.Contains("deleteScheduledGaldedorMessage"));
         }
         SynchronizationContext.SetSynchronizationContext(previous);
+    }
+
+    // Clicks the first row's Cancel button; a timer closes the message box it may show.
+    private static void ClickCancel(Form form, DataGridView view)
+    {
+        System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
+        };
+        closer.Start();
+        typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["CancelButton"].Index, 0) });
+        closer.Stop();
     }
 }

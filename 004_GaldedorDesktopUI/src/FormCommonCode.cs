@@ -55,6 +55,22 @@ namespace Galdedor.DesktopUI
 		}
 
 		/// <summary>
+		/// Attaches the click handler to each document the browser finishes loading, once, because a
+		/// page set through DocumentText replaces the interim document only when it has loaded.
+		/// </summary>
+		public static void AttachClickToEachDocument(WebBrowser browser, HtmlElementEventHandler click)
+		{
+			browser.DocumentCompleted += (s, ev) =>
+			{
+				if (browser.Document != null)
+				{
+					browser.Document.Click -= click;
+					browser.Document.Click += click;
+				}
+			};
+		}
+
+		/// <summary>
 		/// Moves the form's top-left corner to the chosen screen and returns that screen. An index
 		/// outside Screen.AllScreens throws inside the try, so the form falls back to the primary
 		/// screen.

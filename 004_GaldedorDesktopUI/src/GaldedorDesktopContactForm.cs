@@ -178,14 +178,7 @@ namespace Galdedor.DesktopUI
 				GaldedorDesktopContactForm.log.Debug("Form Dimensions : " + this.Height.ToString() + " , " + this.Width.ToString());
 				// The click handler is attached to each document that finishes loading, so the
 				// generated page that replaces the interim one receives it.
-				this.wbWebbrowser1.DocumentCompleted += (s, ev) =>
-				{
-					if (this.wbWebbrowser1.Document != null)
-					{
-						this.wbWebbrowser1.Document.Click -= new HtmlElementEventHandler(this.ActiveElement);
-						this.wbWebbrowser1.Document.Click += new HtmlElementEventHandler(this.ActiveElement);
-					}
-				};
+				FormCommonCode.AttachClickToEachDocument(this.wbWebbrowser1, this.ActiveElement);
 			}
 			catch (Exception ex)
 			{

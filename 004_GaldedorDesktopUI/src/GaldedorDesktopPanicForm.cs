@@ -202,11 +202,7 @@ namespace Galdedor.DesktopUI
                 // element what to do. The generated page may still replace the document above once
                 // it loads, so the handler is attached again to each document that completes.
                 browser.Document.Click += ActiveDocument_Click;
-                browser.DocumentCompleted += (s, ev) =>
-                {
-                    browser.Document.Click -= ActiveDocument_Click;
-                    browser.Document.Click += ActiveDocument_Click;
-                };
+                FormCommonCode.AttachClickToEachDocument(browser, ActiveDocument_Click);
 
             }
             catch (Exception e)

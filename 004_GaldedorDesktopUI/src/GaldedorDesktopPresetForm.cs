@@ -223,14 +223,7 @@ namespace Galdedor.DesktopUI
                 mLog.Debug(StringLookup.js(-1087845761) + this.Height.ToString() + StringLookup.js(-1087845493) + this.Width.ToString());
                 // Subscribes to each document once it has finished loading, because the generated
                 // page loads asynchronously after createHTML.
-                webBrowser1.DocumentCompleted += (s, args) =>
-                {
-                    if (webBrowser1.Document != null)
-                    {
-                        webBrowser1.Document.Click -= webDocument_Click;
-                        webBrowser1.Document.Click += webDocument_Click;
-                    }
-                };
+                FormCommonCode.AttachClickToEachDocument(webBrowser1, webDocument_Click);
             }
             catch (Exception ex)
             {

@@ -1,3 +1,4 @@
+using System.Configuration;
 using Microsoft.Web.Services3.Security.Tokens;
 using ZalroLio.GaldedorMiddlewareCXF;
 using ZalroLio.GaldedorMiddlewareMonitorCXF;
@@ -14,8 +15,11 @@ namespace ZalroLio
         /// earlier keep their tokens.
         /// </summary>
         public static bool mSecurityIsEnabled = false;
-        public static string username = "cbrice";
-        public static string password = "cbrice";
+        /// <summary>
+        /// The service account, from the appSettings of the program's config file.
+        /// </summary>
+        public static string username = ConfigurationManager.AppSettings["GaldedorMiddlewareUsername"];
+        public static string password = ConfigurationManager.AppSettings["GaldedorMiddlewarePassword"];
 
 
         public static GaldedorMiddlewareServiceWse getGaldedorMiddlewareServiceProxy()

@@ -52,6 +52,7 @@ public class ControlTests
         Assert.Equal(5400000, durations[9].Duration);
         Assert.Equal(365L * 24 * 3600 * 1000, durations.Last().Duration);
         Assert.Equal(durations.Select(d => d.Duration).OrderBy(d => d), durations.Select(d => d.Duration));
+        Assert.Equal(durations.Count, durations.Select(d => d.Duration).Distinct().Count());
     }
 
     [Fact]

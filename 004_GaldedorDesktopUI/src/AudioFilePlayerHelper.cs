@@ -249,8 +249,9 @@ namespace Galdedor.DesktopUI
         private void audioDelayTimerStart()
         {
             // The interval is set again on every pause, so it follows the delay given to the
-            // latest Start. A Windows Forms timer needs an interval of at least 1.
-            audioDelayTimer.Interval = DelayBetweenPlaysInMs;
+            // latest Start. A Windows Forms timer needs an interval of at least 1, so a delay of 0,
+            // as Stop leaves it before the stopped device reports, waits 1 ms.
+            audioDelayTimer.Interval = Math.Max(1, DelayBetweenPlaysInMs);
 
             if (!audioDelayTimer.Enabled)
             {
@@ -301,8 +302,7 @@ namespace Galdedor.DesktopUI
         public void Start(string pFileToPlay, int pTimesToSpeak, int pDelayBetweenSpeaksInMs)
         {
             // pTimesToSpeak is the total number of plays, negative meaning endless.
-            // pDelayBetweenSpeaksInMs is the pause after each play and must be positive for the
-            // timer.
+            // pDelayBetweenSpeaksInMs is the pause after each play; below 1 the timer waits 1 ms.
             try
             {
                 if (IsPlaying)

@@ -1734,8 +1734,8 @@ namespace Galdedor.DesktopUI
         private void setVisibilityAndFocus()
         {
             // When focus should be taken (stealFocus, a locked screen or service mode), the form
-            // is made top-level, topmost and activated. Otherwise it stays topmost with TopLevel
-            // false.
+            // is made top-level, topmost and activated. Otherwise it stays a topmost top-level
+            // window that is not activated.
             if (stealFocus || IsScreenLocked || IsAppRunsAsService)
             {
                 TopLevel = true;
@@ -1746,7 +1746,7 @@ namespace Galdedor.DesktopUI
             else
             {
                 TopMost = true;
-                TopLevel = false;
+                TopLevel = true;
             }
         }
 

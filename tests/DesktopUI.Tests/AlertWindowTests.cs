@@ -31,6 +31,18 @@ public class AlertWindowTests
     }
 
     [Fact]
+    public void PopUpAlertThatTakesNoFocusStillShowsAsItsOwnWindow()
+    {
+        FormAlertHistory.FormInfoMessagingAlert(Ui.Alert("Severe weather warning"), false, 0, false, 0, 0, "Escape", true, true);
+        FormInfoMessaging form = Ui.Open<FormInfoMessaging>();
+        Assert.True(form.TopLevel);
+        Assert.True(form.Visible);
+
+        Ui.Press(form, Keys.Escape);
+        Assert.True(form.IsDisposed);
+    }
+
+    [Fact]
     public void TickerAlertScrollsTheMessageAsOneLinkedItemAndClosesOnADismissKey()
     {
         JavaProperties props = Ui.Alert("Road closed, see http://roads.example/closures");

@@ -219,7 +219,7 @@ namespace Galdedor.DesktopUI
             string strPanicButtonCustomSystemVariableName = GetValueFromKey(configurationValues.Tables[0], "PanicButtonCustomSystemVariableName");
             if (string.IsNullOrEmpty(strPanicButtonCustomSystemVariableName))
             {
-                strPanicButtonCustomSystemVariableName = GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomParameters;
+                strPanicButtonCustomSystemVariableName = GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomSystemVariableName;
             }
             return strPanicButtonCustomSystemVariableName;
         }

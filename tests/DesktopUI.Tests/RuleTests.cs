@@ -46,6 +46,9 @@ public class RuleTests
         Assert.True(items.AllowUserRightClickToDismiss);
         Assert.Equal(30000, ReadGaldedorDesktopConfigFile.GetRequestTimeoutMillis());
         Assert.Equal("INFO", ReadGaldedorDesktopConfigFile.GetLoggingLevel());
+        Galdedor.Core.GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomSystemVariableName = "SITE";
+        Assert.Equal("SITE", ReadGaldedorDesktopConfigFile.GetPanicButtonCustomSystemVariableName());
+        Galdedor.Core.GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomSystemVariableName = "";
     }
 
     [Fact]

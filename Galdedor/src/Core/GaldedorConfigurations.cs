@@ -31,6 +31,7 @@ namespace Galdedor.Core
         /// </summary>
         public string apiCredentials { get; set; }
         public string panicButtonCustomParameters { get; set; }
+        public string panicButtonCustomSystemVariableName { get; set; }
         public int panicButtonCooldownMillis { get; set; }
 
         /// <summary>

@@ -87,6 +87,9 @@ public class WebPartTests : IDisposable
             Assert.Equal(forwarded, middleware.Requests.Count);
             // the middleware's 404 is passed on
             Assert.Equal(404, StatusOf(() => client.DownloadString(hostUrl + "/styles/missing.css"), out body));
+            // a content host that does not answer
+            middleware.Dispose();
+            Assert.Equal(502, StatusOf(() => client.DownloadString(hostUrl + "/styles/site.css"), out body));
         }
     }
 

@@ -92,11 +92,12 @@ namespace ZalroLio.UserRecords
             catch (WebException webException)
             {
                 // HttpWebRequest throws on error statuses such as 404 or 500; the remote status
-                // code is passed on.
+                // code is passed on. A content host that does not answer at all gives no
+                // response, and 502 (Bad Gateway) is answered.
                 response = (HttpWebResponse)webException.Response;
-                context.Response.StatusCode = (int)response.StatusCode;
+                context.Response.StatusCode = response == null ? (int)HttpStatusCode.BadGateway : (int)response.StatusCode;
                 context.Response.ContentType = "text/html";
-                response.Close();
+                response?.Close();
 
                 
 

@@ -224,11 +224,13 @@ namespace MivoVel
                 {
                     MessageBox.Show("The alert image could not be found.");
                 }
-
-                // The target is two pixels smaller than the box on each axis. The image is fitted
-                // with its aspect ratio kept and centred on a white fill.
-                Image htmlImage = ScaleImage(Image.FromFile(htmlImagePath), htmlImageBox.Width - 2, htmlImageBox.Height - 2, false);
-                htmlImageBox.Image = htmlImage;
+                else
+                {
+                    // The target is two pixels smaller than the box on each axis. The image is fitted
+                    // with its aspect ratio kept and centred on a white fill.
+                    Image htmlImage = ScaleImage(Image.FromFile(htmlImagePath), htmlImageBox.Width - 2, htmlImageBox.Height - 2, false);
+                    htmlImageBox.Image = htmlImage;
+                }
             }
             else
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GaldedorDesktopUI;
 using Microsoft.Win32;
@@ -51,6 +52,17 @@ public class MivoVelMainFormTests
             Assert.True(Find(form, "htmlImageBox").Visible);
             Assert.False(Find(form, "text_announcement_message_box1").Visible);
             Assert.False(Find(form, "imageBox").Visible);
+        }
+
+        // a missing image: once its notice is closed the rest of the window is still set up
+        var closer = new Timer { Interval = 200 };
+        closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is MivoVelMainForm)).ToList()) box.Close(); };
+        closer.Start();
+        using (var form = Show("operational_mode", "html_document_mode", "html_image_path", image + ".missing", "ok_button_text", "Acknowledge"))
+        {
+            closer.Stop();
+            Assert.Null(((PictureBox)Find(form, "htmlImageBox")).Image);
+            Assert.Equal("Acknowledge Ok Screen Reset", Find(form, "okBox").AccessibleName);
         }
     }
 

@@ -633,7 +633,7 @@ namespace Galdedor.DesktopUI
 
             if (pPanicButton.PanicButtonShowStatus)
             {
-                this.Invoke(new Action(() => { }));
+                this.Invoke(new Action(() => { new GaldedorTaskbarNotifier(1).Show(menuItemText, response); }));
             }
         }
 

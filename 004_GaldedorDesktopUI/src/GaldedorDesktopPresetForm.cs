@@ -782,8 +782,9 @@ namespace Galdedor.DesktopUI
             //Reset Cool down period after successful post
             GaldedorDesktopCommon.galdedorConfigurations.configuration.dictPanicButtonsActivated.Remove(PanicButtonItemId);
             GaldedorDesktopCommon.galdedorConfigurations.configuration.dictPanicButtonsActivated.Add(PanicButtonItemId, DateTime.Now);
-            // Invoke moves the notifier's construction onto the form's UI thread, because this
-            // method runs on a worker thread; the worker blocks until the delegate has run.
+            // Invoke moves the notifier onto the form's UI thread, because this method runs on a
+            // worker thread; the worker blocks until the delegate has run. The notice shows the
+            // preset's name and the server's answer.
             if (panicButton.PanicButtonShowStatus)
             {
                 //Information message
@@ -793,6 +794,7 @@ namespace Galdedor.DesktopUI
                     taskbarNotifier1.TitleClickable = true;
                     taskbarNotifier1.CloseClickable = true;
                     taskbarNotifier1.CloseOnClick = true;
+                    taskbarNotifier1.Show(galdedorMessageRuntime.name, putResult);
                 }));
             }
 

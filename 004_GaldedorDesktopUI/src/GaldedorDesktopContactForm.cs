@@ -230,9 +230,9 @@ namespace Galdedor.DesktopUI
 							{
 								string id = htmlElementsText.Id;
 								var text = htmlDocument.GetElementById(id).GetAttribute("value").Trim().ToString();
-								// Removes every whitespace character, not just the ends. Example:
-								// "555 123 4567" becomes "5551234567".
-								text= Regex.Replace(text, @"\s+", "");
+								// Each run of whitespace inside becomes one space. Example:
+								// "12  Main\tStreet" becomes "12 Main Street".
+								text= Regex.Replace(text, @"\s+", " ");
 								string fieldName = htmlDocument.GetElementById(id).GetAttribute("Name").ToString();
 								// The JSON key is the element's Name without "pk:", with its first
 								// letter lowered. Example: "pk:FirstName" becomes "firstName". An

@@ -106,7 +106,7 @@ namespace Galdedor.DesktopUI
             galdedorConfigurationItems.GaldedorServerPort = int.Parse(strGaldedorServerPort);
             log.Debug("ReadGaldedorDesktopConfigFile.cs:strGaldedorServerPort = " + strGaldedorServerPort);
 
-            galdedorConfigurationItems.DismissButtonHTMLCloseDelayMilliseconds = GaldedorDesktopCommon.galdedorConfigurations.configuration.minSecondsBeforeClosingAlert;
+            galdedorConfigurationItems.DismissButtonHTMLCloseDelayMilliseconds = GaldedorDesktopCommon.galdedorConfigurations.configuration.minSecondsBeforeClosingAlert * 1000;
 
             String strShowOnMonitor = GetValueFromKey(configurationValues.Tables[0], "ShowOnMonitor");
             strShowOnMonitor = strShowOnMonitor == null ? @"-1" : strShowOnMonitor;

@@ -49,6 +49,19 @@ public class RuleTests
         Galdedor.Core.GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomSystemVariableName = "SITE";
         Assert.Equal("SITE", ReadGaldedorDesktopConfigFile.GetPanicButtonCustomSystemVariableName());
         Galdedor.Core.GaldedorDesktopCommon.galdedorConfigurations.configuration.panicButtonCustomSystemVariableName = "";
+        // the settings file gives the lockout in seconds
+        string file = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Galdedor.Core.GaldedorDesktopCommon).Assembly.Location), "settings.config");
+        string original = System.IO.File.ReadAllText(file);
+        System.IO.File.WriteAllText(file, original.Replace("\"minSecondsBeforeClosingAlert\": 0", "\"minSecondsBeforeClosingAlert\": 2"));
+        try
+        {
+            Assert.Equal(2000, ReadGaldedorDesktopConfigFile.GetGaldedorConfigurationItemsObject().DismissButtonHTMLCloseDelayMilliseconds);
+        }
+        finally
+        {
+            System.IO.File.WriteAllText(file, original);
+            Galdedor.Core.GaldedorDesktopCommon.LoadJson();
+        }
     }
 
     [Fact]

@@ -32,7 +32,6 @@ public sealed class ImageGalleryControl : UserControl
     /// is looked up here.
     /// </summary>
     private List<string> m_Files = new List<string>();
-    private bool m_imageSelectedHandlerAdded;
 
     public ImageGalleryControl()
     {
@@ -144,11 +143,8 @@ public sealed class ImageGalleryControl : UserControl
         GetImageList().ImageSize = new Size(image_size, image_size);
 
         imageListView.SetImageGrid(GetImageList(), 8,8,16,12);
-        if (!m_imageSelectedHandlerAdded)
-        {
-            imageListView.AddImageSelectedHandler(new ImageListProvider(imageListView_FileNameClicked));
-            m_imageSelectedHandlerAdded = true;
-        }
+        imageListView.RemoveImageSelectedHandler(new ImageListProvider(imageListView_FileNameClicked));
+        imageListView.AddImageSelectedHandler(new ImageListProvider(imageListView_FileNameClicked));
         return GetImageList();
     }
 
